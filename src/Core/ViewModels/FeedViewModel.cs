@@ -188,11 +188,12 @@ namespace Galratec.Core.ViewModels
 	        var user = ParseUser.CreateWithoutData<ParseUser>(userId);
 	        var myVotesQuery = new ParseQuery<Vote>()
 	            .WhereEqualTo("createdBy", user)
-	            .WhereExists("specId");
+	            .WhereExists("spec");
 
-	        // Matches specs whose objectId appears as specId on one of the user's votes; together
-	        // with mySpecs this lists specs the user made or voted on.
-	        var myVotedSpecs = new ParseQuery<Spec>().WhereMatchesKeyInQuery<Vote>("objectId", "specId", myVotesQuery);
+	        // Matches specs that one of the user's votes points at; together with mySpecs this lists
+	        // specs the user made or voted on.
+	        var ids = (await myVotesQuery.FindAsync()).Select(v => v.Spec.ObjectId).ToList();
+	        var myVotedSpecs = new ParseQuery<Spec>().WhereContainedIn("objectId", ids);
 	        var mySpecs = new ParseQuery<Spec>().WhereEqualTo("createdBy", user);
 	        var specs = (await TaskHelper.RunWithRetry(
 	            () =>
@@ -213,9 +214,10 @@ namespace Galratec.Core.ViewModels
 
             var myVotesQuery = new ParseQuery<Vote>()
                 .WhereEqualTo("createdBy", user)
-                .WhereExists("submittalId");
+                .WhereExists("submittal");
 
-            var votedSubmittals = new ParseQuery<Submittal>().WhereMatchesKeyInQuery<Vote>("objectId", "submittalId", myVotesQuery);
+            var ids = (await myVotesQuery.FindAsync()).Select(v => v.Submittal.ObjectId).ToList();
+            var votedSubmittals = new ParseQuery<Submittal>().WhereContainedIn("objectId", ids);
 
             var mySubmittals = new ParseQuery<Submittal>().WhereEqualTo("createdBy", user);
 

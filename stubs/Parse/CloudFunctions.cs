@@ -1,0 +1,121 @@
+// Stand-in for the backend's cloud code: the functions the project calls through ParseCloud.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+
+namespace Parse
+{
+	internal static class CloudFunctions
+	{
+		internal static object Run(string name, IDictionary<string, object> parameters)
+		{
+			lock (Backend.Sync) {
+				Backend.Master = true;
+				try {
+					switch (name) {
+					case "AcceptSubmittal": return SetSubmittalStatus(parameters, "accepted");
+					case "RejectSubmittal": return SetSubmittalStatus(parameters, "rejected");
+					case "GetTrendingFeed": return TrendingFeed(parameters);
+					}
+					throw new ParseException(ParseException.ErrorCode.ScriptFailed, "Invalid function: " + name);
+				} finally {
+					Backend.Master = false;
+				}
+			}
+		}
+
+		static object Parameter(IDictionary<string, object> parameters, string key) =>
+			parameters.TryGetValue(key, out var value) ? value : null;
+
+		static JObject Stored(string className, JToken idOrPointer)
+		{
+			var id = idOrPointer is JObject pointer ? (string)pointer["objectId"] : (string)idOrPointer;
+			if (id == null || !Backend.Table(className).TryGetValue(id, out var stored))
+				throw new ParseException(ParseException.ErrorCode.ScriptFailed, className + " not found: " + id);
+			return stored;
+		}
+
+		/// <summary>Sets the submittal's status; accepting also closes its spec and records the winner there.</summary>
+		static ParseObject SetSubmittalStatus(IDictionary<string, object> parameters, string status)
+		{
+			var submittal = Stored("Submittal", (string)Parameter(parameters, "id"));
+			var now = Backend.Encode(DateTime.UtcNow);
+			submittal["status"] = status;
+			submittal["updatedAt"] = now;
+			if (status == "accepted") {
+				var spec = Stored("Spec", submittal["spec"]);
+				spec["status"] = "closed";
+				spec["acceptedSubmittal"] = Backend.Pointer("Submittal", (string)submittal["objectId"]);
+				spec["acceptedUser"] = submittal["createdBy"]?.DeepClone();
+				spec["updatedAt"] = now.DeepClone();
+			}
+			Backend.Persist();
+			return Backend.Decode("Submittal", submittal, new[] { "spec" });
+		}
+
+		static string TrendingFeed(IDictionary<string, object> parameters)
+		{
+			var latitude = Parameter(parameters, "lat");
+			var longitude = Parameter(parameters, "lon");
+			var here = latitude != null && longitude != null
+				? new ParseGeoPoint(Convert.ToDouble(latitude), Convert.ToDouble(longitude)) : (ParseGeoPoint?)null;
+			var userId = Parameter(parameters, "userid") as string;
+			var skip = Convert.ToInt32(Parameter(parameters, "skip") ?? 0);
+			var take = Convert.ToInt32(Parameter(parameters, "take") ?? 20);
+			var hits = Backend.Table("Post").Values.Select(post => {
+				var point = Backend.GeoPointOf(post["geoPoint"]);
+				var score = 1 + ((double?)post["voteCount"] ?? 0) + ((double?)post["commentCount"] ?? 0);
+				if (here != null && point != null)
+					score /= 1 + here.Value.DistanceTo(point.Value).Kilometers;
+				return new JObject { ["_Score"] = score, ["_Source"] = IndexedPost(post, point, userId) };
+			});
+			return new JArray(hits.OrderByDescending(h => (double)h["_Score"]).Skip(skip).Take(take)).ToString();
+		}
+
+		/// <summary>The post flattened as the app's IndexedPost.</summary>
+		static JObject IndexedPost(JObject post, ParseGeoPoint? point, string userId)
+		{
+			var id = (string)post["objectId"];
+			var creator = post["createdBy"] is JObject pointer && Backend.Table("_User").TryGetValue((string)pointer["objectId"], out var user)
+				? user : new JObject();
+			var address = post["addressComponents"] as JObject ?? new JObject();
+			string url(string key) => post[key] is JObject file ? Backend.FileUrl((string)file["name"]).AbsoluteUri : null;
+			return new JObject {
+				["Id"] = id,
+				["CreatedAt"] = Backend.DecodeValue(post["createdAt"]) is DateTime created ? created : DateTime.UtcNow,
+				["CreatedBy"] = new JObject {
+					["Id"] = creator["objectId"], ["Handle"] = creator["handle"], ["Picture"] = creator["profilePictureUrl"],
+					["Title"] = creator["title"], ["VoteCount"] = creator["voteCount"] ?? 0
+				},
+				["Text"] = post["text"],
+				["ImageUrl"] = url("image"),
+				["MediumImageUrl"] = url("mediumImage"),
+				["GeoPoint"] = point is ParseGeoPoint p ? new JObject { ["Lat"] = p.Latitude, ["Lon"] = p.Longitude } : null,
+				["Location"] = new JObject {
+					["Street"] = address["street"] ?? post["address"], ["Neighborhood"] = address["neighborhood"],
+					["City"] = address["city"], ["State"] = address["state"], ["Country"] = address["country"]
+				},
+				["Place"] = string.IsNullOrWhiteSpace((string)post["locationId"]) ? null : new JObject {
+					["Id"] = post["locationId"], ["Name"] = post["locationName"], ["Types"] = post["locationTypes"] ?? new JArray()
+				},
+				["HasVoted"] = userId != null && Backend.Table("Vote").Values.Any(v =>
+					(string)v["createdBy"]?["objectId"] == userId && (string)v["post"]?["objectId"] == id),
+				["VoteCount"] = post["voteCount"] ?? 0,
+				["CommentCount"] = post["commentCount"] ?? 0
+			};
+		}
+
+		/// <summary>The backend's triggers: a vote counts on what it is for, a comment on its post.</summary>
+		internal static void AfterChange(string className, JObject stored, int delta)
+		{
+			var targets = className == "Vote" ? new[] { ("post", "Post"), ("spec", "Spec"), ("submittal", "Submittal") }
+				: className == "Comment" ? new[] { ("post", "Post") } : new (string, string)[0];
+			var counter = className == "Vote" ? "voteCount" : "commentCount";
+			foreach (var (key, targetClass) in targets) {
+				if (stored[key] is JObject pointer && Backend.Table(targetClass).TryGetValue((string)pointer["objectId"], out var target))
+					target[counter] = ((long?)target[counter] ?? 0) + delta;
+			}
+		}
+	}
+}
