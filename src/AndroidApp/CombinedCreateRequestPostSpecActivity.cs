@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 
 using Android.App;
+using Activity = Android.App.Activity;
 using Android.OS;
 using Android.Content.PM;
 using Android.Content;

@@ -185,7 +185,7 @@ namespace Galratec.AndroidApp
 			}
 		}
 		
-		public static void LogException(Exception ex, params string[] tags) {
+		public static void LogException(this Exception ex, params string[] tags) {
 			RaygunClient raygunClient = RaygunClient.Current;
 			// Attaches the current user to every report; empty when no user is signed in.
 			raygunClient.User = ErrorHelper.GetCurrentUserDisplayName();

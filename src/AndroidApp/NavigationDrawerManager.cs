@@ -10,7 +10,7 @@ using Android.Support.V4.Widget;
 using Android.Views;
 using Android.Widget;
 
-using Galratec.AndroidApp.Controls;
+using Galratec.AndroidApp;
 using Galratec.Core.ViewModels;
 
 using Parse;

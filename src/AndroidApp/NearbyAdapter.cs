@@ -4,6 +4,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 
 using Android.App;
+using Activity = Android.App.Activity;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;

@@ -2,6 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Android.App;
+using Activity = Android.App.Activity;
 using Android.Views.InputMethods;
 using Parse;
 using Galratec.Core.Helpers;

@@ -1,5 +1,6 @@
 using System;
 using Android.App;
+using Activity = Android.App.Activity;
 using Android.Content;
 using Android.Content.PM;
 using Android.Gms.Common;

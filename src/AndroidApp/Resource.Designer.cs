@@ -2475,6 +2475,15 @@ namespace Galratec.AndroidApp {
             // aapt resource value: 0x7f0201e8
             public const int ZoidbergScream = 2130837992;
             
+            // aapt resource value: 0x7f0201ea
+            public const int startup_2 = 2130837994;
+            
+            // aapt resource value: 0x7f0201eb
+            public const int startup_3 = 2130837995;
+            
+            // aapt resource value: 0x7f0201ec
+            public const int startup_4 = 2130837996;
+            
             static Drawable() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -3961,6 +3970,15 @@ namespace Galratec.AndroidApp {
             // aapt resource value: 0x7f0c0027
             public const int wrap_content = 2131492903;
             
+            // aapt resource value: 0x7f0c01ec
+            public const int TitleTextView = 2131493356;
+            
+            // aapt resource value: 0x7f0c01ed
+            public const int DescriptionTextView = 2131493357;
+            
+            // aapt resource value: 0x7f0c01ee
+            public const int BackgroundImageView = 2131493358;
+            
             static Id() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -4346,6 +4364,9 @@ namespace Galratec.AndroidApp {
             
             // aapt resource value: 0x7f030073
             public const int TextOnACard = 2130903155;
+            
+            // aapt resource value: 0x7f030074
+            public const int StartupSliderFamgent = 2130903156;
             
             static Layout() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

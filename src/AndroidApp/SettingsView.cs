@@ -1,4 +1,5 @@
 using Android.App;
+using Activity = Android.App.Activity;
 using Android.Content;
 using Android.Content.PM;
 using Android.Content.Res;

@@ -1,6 +1,7 @@
 using System;
 using Android.Content;
 using Android.App;
+using Activity = Android.App.Activity;
 using Galratec.Core.Helpers;
 using Galratec.Core.ViewModels;
 using Galratec.Core.Models;

@@ -2,7 +2,7 @@ using Galratec.Core.ViewModels;
 
 namespace Galratec.Core.Helpers 
 {
-  internal interface IPlatformNetworkHelper
+  public interface IPlatformNetworkHelper
   {
     /// <summary>
     /// Lets shared code ask the platform about connectivity without depending on Android types.
