@@ -43,7 +43,7 @@ namespace Galratec.AndroidApp
 				// The post screen opens only after location is confirmed enabled.
 				if(await LocationClientHelper.CheckEnabledAndShowMessageIfNot(button.Context as Android.App.Activity))
 				{
-					PostCreationActivity.Show(button.Context as Android.App.Activity);
+					CombinedCreateRequestPostSpecActivity.ShowForResult(button.Context as Android.App.Activity, RequestCode.PostSpec);
 				}
 			};
 		}

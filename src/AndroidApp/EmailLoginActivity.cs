@@ -14,6 +14,7 @@ using Android.Util;
 using Android.Graphics.Drawables;
 
 using Galratec.Common;
+using Galratec.Core.Helpers;
 using Galratec.Core.ViewModels;
 using Galratec.Core.Models;
 
@@ -33,7 +34,7 @@ namespace Galratec.AndroidApp
 		
 		const int FORGOT_PASSWORD = 1000;
 		
-		UserViewModel _userModel;
+		UserViewModel _userModel = ServiceContainer.Resolve<UserViewModel> ();
 				
 		protected override void OnCreate (Bundle bundle)
 		{
@@ -134,7 +135,7 @@ namespace Galratec.AndroidApp
 			}
 			
 			if (isEmailOrPasswordEmptyOrNull) {
-				await this.ShowError(Localized.GetLocaleItem((int)LocaleItemKey.OopsTitle) ,error);
+				ErrorHelper.DisplayGenericAlertDialog(this, Localized.GetLocaleItem((int)LocaleItemKey.OopsTitle) ,error);
 				return;
 			} 
 
@@ -142,7 +143,7 @@ namespace Galratec.AndroidApp
 				!UserValidation.IsValid (credentials.Email)) {
 				
 				_emailEditText.RequestFocus();
-				await this.ShowError(Localized.GetLocaleItem((int)LocaleItemKey.OopsTitle), Localized.GetLocaleItem((int)LocaleItemKey.UsernameInvalidMessage));
+				ErrorHelper.DisplayGenericAlertDialog(this, Localized.GetLocaleItem((int)LocaleItemKey.OopsTitle), Localized.GetLocaleItem((int)LocaleItemKey.UsernameInvalidMessage));
 				return;
 			}
 
@@ -150,25 +151,26 @@ namespace Galratec.AndroidApp
 				!UserValidation.IsValid (credentials.PasswordHashed, 6)) {
 	
 				_passwordEditText.RequestFocus();
-				await this.ShowError(Localized.GetLocaleItem((int)LocaleItemKey.OopsTitle), Localized.GetLocaleItem((int)LocaleItemKey.PasswordInvalidMessage));
+				ErrorHelper.DisplayGenericAlertDialog(this, Localized.GetLocaleItem((int)LocaleItemKey.OopsTitle), Localized.GetLocaleItem((int)LocaleItemKey.PasswordInvalidMessage));
 				return;
 			}
 
 			try {
 						
-				this.HandleWait ();
+				Global.Instance.ShowWaitDailog(this, "Loading...");
 
 				// Only for email
 				credentials.Profile = credentials.Email;
 
-				var user = await _userModel.Login (credentials);
+				await _userModel.Login (credentials.Profile, credentials.PasswordHashed);
+				var user = _userModel.User;
 				
 				// A null user means the credentials were refused, so the wait is cleared here
 				// before the early return skips the final call.
 				if (user == null) {
 
-					this.HandleWaitDone ();
-					await this.ShowError(Localized.GetLocaleItem((int)LocaleItemKey.OopsTitle), Localized.GetLocaleItem((int)LocaleItemKey.LoginFailed));
+					Global.Instance.DismissWaitDialogue();
+					ErrorHelper.DisplayGenericAlertDialog(this, Localized.GetLocaleItem((int)LocaleItemKey.OopsTitle), Localized.GetLocaleItem((int)LocaleItemKey.LoginFailed));
 					return;
 
 				}
@@ -194,10 +196,10 @@ namespace Galratec.AndroidApp
 				// The password field is cleared on failure so the user retypes it.
 				_passwordEditText.Text = string.Empty;
 
-                this.HandleError (exception);
+                ErrorHelper.DisplayAndLogException(this, exception);
             }
       
-			this.HandleWaitDone ();
+			Global.Instance.DismissWaitDialogue();
 		}		
 		
 		void HideKeyboard ()

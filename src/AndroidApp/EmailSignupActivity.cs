@@ -15,6 +15,7 @@ using Android.Views.InputMethods;
 
 using Galratec.Common;
 using Galratec.Core.Models;
+using Galratec.Core.Helpers;
 using Galratec.Core.ViewModels;
 
 namespace Galratec.AndroidApp
@@ -164,7 +165,7 @@ namespace Galratec.AndroidApp
 			
 			try {
 								
-				this.HandleWait();
+				Global.Instance.ShowWaitDailog(this, "Loading...");
 				
 				// Email is lowercased for both Email and Profile so later logins, which also
 				// lowercase, match the stored value.
@@ -172,19 +173,21 @@ namespace Galratec.AndroidApp
 				user.Profile = email.ToLower ();
 				user.PasswordHashed = password;
 			
-				await UserViewModel.Signup (user);
+				var userViewModel = ServiceContainer.Resolve<UserViewModel> ();
+				userViewModel.User = user;
+				await userViewModel.Signup ();
 			
 				// The profile screen opens only after Signup completes; a thrown error skips it
 				// and is reported instead.
-				StartActivityForResult (typeof(ProfileActivity), PROFILE);
+				StartActivityForResult (typeof(SignupProfileActivity), PROFILE);
 			
 			} catch (Exception exception) {
 				
-				this.HandleError (exception);
+				ErrorHelper.DisplayAndLogException(this, exception);
 			}
 			
 			// Runs on success and failure alike, so the wait indicator is always cleared.
-			this.HandleWaitDone ();
+			Global.Instance.DismissWaitDialogue();
 
 		}		
 		

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
@@ -66,10 +67,10 @@ namespace Galratec.AndroidApp
                 //setup our views
                 swipeRefresh = view.FindViewById<SwipeRefreshLayout>(Resource.Id.swipeRefreshList);
                 swipeRefresh.SetColorScheme(
-                    Resource.Animation.abc_fade_in,
-                    Resource.Animation.abc_fade_out,
-                    Resource.Animation.abc_grow_fade_in_from_bottom,
-                    Resource.Animation.abc_shrink_fade_out_from_bottom);
+                    Resource.Color.color_galratec_purple,
+                    Resource.Color.color_galratec_dark_gray,
+                    Resource.Color.color_galratec_dark_yellow,
+                    Resource.Color.color_galratec_dark_purple);
                 swipeRefresh.Refresh += (sender, args) =>
                 {
                     HandleActionRefresh();
@@ -126,19 +127,23 @@ namespace Galratec.AndroidApp
         {
             try
             {
-                FeedViewModel feedViewModel = new FeedViewModel(this.ParentFeedActivity.AppGlobal);
-                VoteViewModel voteViewModel = new VoteViewModel(this.ParentFeedActivity.AppGlobal);
+                FeedViewModel feedViewModel = new FeedViewModel();
+                VoteViewModel voteViewModel = new VoteViewModel();
                 //do we want to cache the results
                 if(mySpecCacheKey != null)
                 {
-                    SpecCacheItem specCache = await feedViewModel.GetCachedResults(mySpecCacheKey);
+                    SpecCacheItem specCache = SpecCacheHelper.GetSpecList(mySpecCacheKey);
                     //is the list null or has the cache expired?
-                    if(specCache == null || specCache.LastGrabUtcDate < DateTime.UtcNow.Subtract(new TimeSpan(0, 0, 0, Settings.SpecListCacheExpireMinutes, 0)))
+                    if(specCache == null)
                     {
-                        // Votes are fetched before the new specs, so both lists are ready before
-                        // the adapter is built.
-                        specsAndSubmittalsVotedFor = await voteViewModel.GetSpecsAndSubmittalsVotedForByUserAsync(FeedViewModel.NumberOfFeedItemsToPull, 0);
-                        specCache = await feedViewModel.GetNewResults(mySpecCacheKey);
+                        // The new specs are loaded first, then the votes on them, so both lists are
+                        // ready before the adapter is built.
+                        if (mySpecCacheKey == SpecCacheHelper.SpecNewestFeed)
+                            await feedViewModel.LoadRecentSpecs(0, NumberOfSpecsToPull);
+                        else
+                            await feedViewModel.LoadTrendingSpecs(0, NumberOfSpecsToPull);
+                        specsAndSubmittalsVotedFor = await voteViewModel.HasVotedFor(feedViewModel.Specs.ToArray());
+                        specCache = SpecCacheHelper.CacheSpecList(mySpecCacheKey, feedViewModel.Specs, specsAndSubmittalsVotedFor);
                         Specs = specCache.Specs;
                     }
                     else
@@ -147,19 +152,20 @@ namespace Galratec.AndroidApp
                         // have changed since the cache was filled.
                         Specs = specCache.Specs;
                         // we stayed at same position, maybe still favorites were changed
-                        Task<IList<Vote>> asyncTask = voteViewModel.GetSpecsAndSubmittalsVotedForByUserAsync(FeedViewModel.NumberOfFeedItemsToPull, 0);
+                        Task<IList<Vote>> asyncTask = voteViewModel.HasVotedFor(Specs.ToArray());
                         specsAndSubmittalsVotedFor = await asyncTask;
                     }
                 }
                 else //this is a restore
                 {
-                    Specs = await feedViewModel.GetSpecsAndSubmittalsForCurrentUserAsync(SpecListFragment.NumberOfSpecsToPull, 0);
+                    await feedViewModel.LoadMyRecentSpecsAndSubmittals(UserViewModel.Current.User.ObjectId, 0, NumberOfSpecsToPull);
+                    Specs = feedViewModel.Specs;
 
                     // On this path, votes are fetched only when none are held yet. A list kept
                     // from an earlier load is reused as it is.
                     if(specsAndSubmittalsVotedFor == null)
                     {
-                        specsAndSubmittalsVotedFor = await voteViewModel.GetSpecsAndSubmittalsVotedForByUserAsync(FeedViewModel.NumberOfFeedItemsToPull, 0);
+                        specsAndSubmittalsVotedFor = await voteViewModel.HasVotedFor(Specs.ToArray());
                     }
                     //take care of the activity if its has specs
                     if(ParentFeedActivity.SpecSubmittalVoteViewModels != null && Specs != null)
@@ -168,7 +174,7 @@ namespace Galratec.AndroidApp
                         // by the activity's view models. It assumes Specs has at least as many
                         // items as that collection.
                         int listIndex = 0;
-                        foreach(SpecItemViewModel ssvm in ParentFeedActivity.SpecSubmittalVoteViewModels)
+                        foreach(SpecViewModel ssvm in ParentFeedActivity.SpecSubmittalVoteViewModels)
                         {
                             Specs[listIndex] = ssvm.Spec;
                             listIndex++;
@@ -182,9 +188,7 @@ namespace Galratec.AndroidApp
                 }
                 else //we have some specs
                 {
-                    FeedAdapter feedAdapter = new FeedAdapter(ParentFeedActivity, Specs, specsAndSubmittalsVotedFor);
-                    //do not want to reload the data EVER
-                    feedAdapter.HasStableIds = true;
+                    TrendingAdapter feedAdapter = new TrendingAdapter(ParentFeedActivity, Specs, specsAndSubmittalsVotedFor, ParentFeedActivity.LocationHelper, swipeRefresh);
                     listFeed.Adapter = feedAdapter;
                 }
                 // The refresh spinner stops whether or not specs were found. It is not reached

@@ -87,7 +87,7 @@ namespace Galratec.AndroidApp
             // screen.
             if (!UserValidation.IsValid(email))
             {
-                await this.ShowError(Localized.GetLocaleItem((int)LocaleItemKey.OopsTitle), Localized.GetLocaleItem((int)LocaleItemKey.ResetEmailFailed));
+                ErrorHelper.DisplayGenericAlertDialog(this, Localized.GetLocaleItem((int)LocaleItemKey.OopsTitle), Localized.GetLocaleItem((int)LocaleItemKey.ResetEmailFailed));
                 return;
             }
 
@@ -105,7 +105,7 @@ namespace Galratec.AndroidApp
             catch (Exception exception)
             {
                 // On failure the screen stays open so the user can correct the address and retry.
-                this.HandleError(exception);
+                ErrorHelper.DisplayAndLogException(this, exception);
             }
         }
 	}

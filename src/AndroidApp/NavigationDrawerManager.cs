@@ -167,17 +167,17 @@ namespace Galratec.AndroidApp
 
         private void HandledOptionMapOld()
         {
-            SpecCreateActivity.Show(activity);
+            MapActivity.Show(activity, null, false);
         }
 
         private void HandledOptionMySpecs()
         {
-            MySpecsListActivity.Show(activity);
+            MySpecsActivity.Show(activity);
         }
         
         private void HandledOptionSettings()
         {
-            SettingsActivity.Show(activity);
+            activity.StartActivity(typeof(SettingsView));
         }
 
         private void HandledOptionInviteFriends()

@@ -163,7 +163,7 @@ namespace Galratec.AndroidApp
             var firstChildView = _listFeed.GetChildAt(_listFeed.FirstVisiblePosition + 1);
             if (firstChildView != null)
             {
-                var voteRocket = firstChildView.FindViewById<ImageView>(Resource.Id.imgVote);
+                var voteRocket = firstChildView.FindViewById<ImageView>(Resource.Id.upvoteImageView);
                 if (voteRocket != null)
                 {
                     Animation fadeInOut = AnimationUtils.LoadAnimation(_activity, Resource.Animation.alpha_flash);

@@ -79,7 +79,8 @@ namespace Galratec.AndroidApp
 				// screen.
 				PopulateDisplay ();
 				
-				this.CreatePostCreateButton();
+				FindViewById<ImageButton> (Resource.Id.buttonCreatePost).SetCreatePostClickHandler ();
+				FindViewById<LinearLayout> (Resource.Id.layoutUpvote).Touch += DoVoteAndManageState;
 			} catch (Exception ex) {
 				ErrorHelper.DisplayAndLogException(this, "Error showing post", ex);
 			}
@@ -224,22 +225,19 @@ namespace Galratec.AndroidApp
 			var layoutViewMap = FindViewById<LinearLayout> (Resource.Id.layoutViewMap);
 			var layoutUpvote = FindViewById<LinearLayout>(Resource.Id.layoutUpvote);
 
-			posterName.Text = _post.CreatedBy.DisplayName;
-			textPostDate.Text = _post.TimeElapsedString;
+			posterName.Text = _post.CreatedBy.Handle;
+			textPostDate.Text = TimeFormatingExtensions.ToGalratecDisplayTime(_post.CreatedAt);
 			textLocation.Text = _post.GetDisplayLocation ();
 			textDistance.Text = string.Empty;
 			textPostText.Text = _post.Text;
-			avatar.DisplayAvatar (_post.CreatedBy);
+			avatar.DisplayUser (_post.CreatedBy);
 						
 			DisplayImage ();
 			
 			SetupAddComment();
 
-			if (Global.Instance.CurrentLocation != null) {
-				// Distance is left blank when no current location is known. Example: 3.2 km
-				// becomes about 1.99 mi, shown as "2 mi".
-				textDistance.Text = string.Format ("{0} {1}", _post.DistanceFrom (Global.Instance.CurrentLocation).KmToMiles ().ToString ("##0.#"), Localized.GetLocaleItem(Localized.LocalizedStrings.mi));
-			}
+			// Distance is "--" when no current location is known.
+			textDistance.Text = await _locationHelper.GetSpecDistanceFormattedAsync (_post);
 		
 			// The vote display and map setup wait for the comments to load, whether it succeeds or
 			// fails, since LoadComments catches its own errors.
@@ -263,7 +261,7 @@ namespace Galratec.AndroidApp
 			SetShareProviderIntent();
 
 			// The task is not awaited; its failure does not affect the screen.
-			var viewingTask = ServiceContainer.GetService<AmazonServicesHelper>().IndexPostViewing ();
+			var viewingTask = new AmazonServicesHelper (_post.Id).IndexPostViewing ();
 		}
 
 		private void SetupAddComment ()

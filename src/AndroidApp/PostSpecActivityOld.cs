@@ -456,7 +456,7 @@ namespace Galratec.AndroidApp
 					{
 						if (string.Equals(preferenceKey, "TwitterAutoShare"))
 						{
-							var authObtained = await TwitterHelper.Authorize(this);
+							var authObtained = await TwitterHelper.Authenticate(this);
 
 							// After the Twitter flow, the button and preference are forced off if
 							// no account was stored.
@@ -563,17 +563,13 @@ namespace Galratec.AndroidApp
 			{
 				var submittal = CreateAndPopulateSubmittal();
 				
-				// The parameterless GetIsValid decides whether to post. The overload that takes a
-				// list is called only to collect messages, and only the first message is shown.
-				var valid = submittal.GetIsValid();
-				if (valid != true)
+				// The view model validates the submittal; only the first message is shown.
+				var viewModel = ServiceContainer.Resolve<SubmittalViewModel>();
+				viewModel.Submittal = submittal;
+				var results = viewModel.Validate();
+				if (results.Any())
 				{
-					var results = new List<ValidationResult>(); 
-					submittal.GetIsValid(results);
-					if (results.Any() == true)
-					{
-						Toast.MakeText(this, results[0].ErrorMessage, ToastLength.Long).Show ();
-					}
+					Toast.MakeText(this, results[0].ErrorMessage, ToastLength.Long).Show ();
 					return;
 				}
 
@@ -584,10 +580,9 @@ namespace Galratec.AndroidApp
 				TwitterHelper.SendSpecUpdate = submittal.Spec.Status == "Bid";
 
 
-				var viewModel = ServiceContainer.Resolve<SubmittalViewModel>();
 				// The submittal must be saved first, because the share links use its ObjectId. For
 				// example, a host of h and an ID of abc give "h/s/abc".
-				await viewModel.AddAsync(submittal);
+				await viewModel.SaveNewSubmittal();
 
 				var prefs = PreferenceManager.GetSharedPreferences(this);
 				var facebookAutoShare = prefs.GetBoolean("FacebookAutoShare", false);
@@ -596,7 +591,7 @@ namespace Galratec.AndroidApp
 					// Facebook text is "Title (Address) Notes", then a new line, then the link.
 					// This call is not awaited.
 					var status = _spec.Title + " (" + _spec.Address + ") " + submittal.Notes + Environment.NewLine + ServerInfo.HostUrl + "/s/" + submittal.ObjectId;
-					FacebookPost.PostAndIgnoreErrors(this, status);
+					FacebookPost.Post(this, status, null);
 				}
 
 				var twitterAutoShare = prefs.GetBoolean("TwitterAutoShare", false);
@@ -607,7 +602,14 @@ namespace Galratec.AndroidApp
 				{
 					var status = _spec.Title + " (" + _spec.Address + "). " + submittal.Notes + 
 						" " + ServerInfo.HostUrl + "/s/" + submittal.ObjectId;
-					await TwitterHelper.TweetAndIgnoreErrors(this, status);
+					try
+					{
+						await TwitterHelper.Tweet(this, status);
+					}
+					catch (Exception ex)
+					{
+						ErrorHelper.LogException(ex);
+					}
 				}
 
 				//Discard progress dialog after updating list

@@ -82,6 +82,30 @@ namespace Galratec.AndroidApp {
             // aapt resource value: 0x7f040015
             public const int up_and_out = 2130968597;
             
+            // aapt resource value: 0x7f040016
+            public const int pull_in_right = 2130968598;
+            
+            // aapt resource value: 0x7f040017
+            public const int push_out_left = 2130968599;
+            
+            // aapt resource value: 0x7f040018
+            public const int hold = 2130968600;
+            
+            // aapt resource value: 0x7f040019
+            public const int push_out_right = 2130968601;
+            
+            // aapt resource value: 0x7f04001a
+            public const int vote_up_anim = 2130968602;
+            
+            // aapt resource value: 0x7f04001b
+            public const int vote_down_anim = 2130968603;
+            
+            // aapt resource value: 0x7f04001c
+            public const int alpha_flash = 2130968604;
+            
+            // aapt resource value: 0x7f04001d
+            public const int animation_fade_out = 2130968605;
+            
             static Animation() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -852,6 +876,18 @@ namespace Galratec.AndroidApp {
             
             // aapt resource value: 0x7f090023
             public const int yellow = 2131296291;
+            
+            // aapt resource value: 0x7f090046
+            public const int color_galratec_purple = 2131296326;
+            
+            // aapt resource value: 0x7f090047
+            public const int color_galratec_dark_gray = 2131296327;
+            
+            // aapt resource value: 0x7f090048
+            public const int color_galratec_dark_yellow = 2131296328;
+            
+            // aapt resource value: 0x7f090049
+            public const int color_galratec_dark_purple = 2131296329;
             
             static Color() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -2484,6 +2520,138 @@ namespace Galratec.AndroidApp {
             // aapt resource value: 0x7f0201ec
             public const int startup_4 = 2130837996;
             
+            // aapt resource value: 0x7f0201ed
+            public const int NoAvatar_Icon = 2130837997;
+            
+            // aapt resource value: 0x7f0201ee
+            public const int spinner = 2130837998;
+            
+            // aapt resource value: 0x7f0201ef
+            public const int note = 2130837999;
+            
+            // aapt resource value: 0x7f0201f0
+            public const int sadface = 2130838000;
+            
+            // aapt resource value: 0x7f0201f1
+            public const int newnav_trending = 2130838001;
+            
+            // aapt resource value: 0x7f0201f2
+            public const int newnav_specs = 2130838002;
+            
+            // aapt resource value: 0x7f0201f3
+            public const int emptynav_map = 2130838003;
+            
+            // aapt resource value: 0x7f0201f4
+            public const int emptynav_needs = 2130838004;
+            
+            // aapt resource value: 0x7f0201f5
+            public const int newnav_profile = 2130838005;
+            
+            // aapt resource value: 0x7f0201f6
+            public const int newcardshadow = 2130838006;
+            
+            // aapt resource value: 0x7f0201f7
+            public const int ic_drawer = 2130838007;
+            
+            // aapt resource value: 0x7f0201f8
+            public const int refresh_magnify_pink = 2130838008;
+            
+            // aapt resource value: 0x7f0201f9
+            public const int upvote_button_active_background = 2130838009;
+            
+            // aapt resource value: 0x7f0201fa
+            public const int first_of_upvote_icon = 2130838010;
+            
+            // aapt resource value: 0x7f0201fb
+            public const int upvote_button_background = 2130838011;
+            
+            // aapt resource value: 0x7f0201fc
+            public const int orange_up_carrot_icon = 2130838012;
+            
+            // aapt resource value: 0x7f0201fd
+            public const int pin_map_detail = 2130838013;
+            
+            // aapt resource value: 0x7f0201fe
+            public const int upvote_has_voted = 2130838014;
+            
+            // aapt resource value: 0x7f0201ff
+            public const int upvote_can_vote = 2130838015;
+            
+            // aapt resource value: 0x7f020200
+            public const int facebook_on = 2130838016;
+            
+            // aapt resource value: 0x7f020201
+            public const int facebook_off = 2130838017;
+            
+            // aapt resource value: 0x7f020202
+            public const int twitter_on = 2130838018;
+            
+            // aapt resource value: 0x7f020203
+            public const int twitter_off = 2130838019;
+            
+            // aapt resource value: 0x7f020204
+            public const int btn_action_envelope_active = 2130838020;
+            
+            // aapt resource value: 0x7f020205
+            public const int btn_action_envelope_inactive = 2130838021;
+            
+            // aapt resource value: 0x7f020206
+            public const int IcSpec48 = 2130838022;
+            
+            // aapt resource value: 0x7f020207
+            public const int GalratecRound256x256 = 2130838023;
+            
+            // aapt resource value: 0x7f020208
+            public const int GalratecRound = 2130838024;
+            
+            // aapt resource value: 0x7f020209
+            public const int UpVoteButtonLandscapeLarge = 2130838025;
+            
+            // aapt resource value: 0x7f02020a
+            public const int action_post_new_1px = 2130838026;
+            
+            // aapt resource value: 0x7f02020b
+            public const int action_comment_bubble_1px = 2130838027;
+            
+            // aapt resource value: 0x7f02020c
+            public const int StatusOpen = 2130838028;
+            
+            // aapt resource value: 0x7f02020d
+            public const int StatusClosed = 2130838029;
+            
+            // aapt resource value: 0x7f02020e
+            public const int marker_open_white = 2130838030;
+            
+            // aapt resource value: 0x7f02020f
+            public const int marker_open_red = 2130838031;
+            
+            // aapt resource value: 0x7f020210
+            public const int marker_park_white = 2130838032;
+            
+            // aapt resource value: 0x7f020211
+            public const int marker_park_red = 2130838033;
+            
+            // aapt resource value: 0x7f020212
+            public const int marker_bar_white = 2130838034;
+            
+            // aapt resource value: 0x7f020213
+            public const int marker_bar_red = 2130838035;
+            
+            // aapt resource value: 0x7f020214
+            public const int marker_restaurant_white = 2130838036;
+            
+            // aapt resource value: 0x7f020215
+            public const int maker_restaurant_red = 2130838037;
+            
+            // aapt resource value: 0x7f020216
+            public const int marker_completed_spec_white = 2130838038;
+            
+            // aapt resource value: 0x7f020217
+            public const int marker_completed_spec_red = 2130838039;
+            
+            // aapt resource value: 0x7f020218
+            public const int logo = 2130838040;
+            
             static Drawable() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -3979,6 +4147,342 @@ namespace Galratec.AndroidApp {
             // aapt resource value: 0x7f0c01ee
             public const int BackgroundImageView = 2131493358;
             
+            // aapt resource value: 0x7f0c01ef
+            public const int FragmentToReplace = 2131493359;
+            
+            // aapt resource value: 0x7f0c01f0
+            public const int LocationTapHelper = 2131493360;
+            
+            // aapt resource value: 0x7f0c01f1
+            public const int imageAvatarComment = 2131493361;
+            
+            // aapt resource value: 0x7f0c01f2
+            public const int nameTextViewc = 2131493362;
+            
+            // aapt resource value: 0x7f0c01f3
+            public const int textViewComment = 2131493363;
+            
+            // aapt resource value: 0x7f0c01f4
+            public const int textTimeSincec = 2131493364;
+            
+            // aapt resource value: 0x7f0c01f5
+            public const int EmailEditText = 2131493365;
+            
+            // aapt resource value: 0x7f0c01f6
+            public const int PasswordEditText = 2131493366;
+            
+            // aapt resource value: 0x7f0c01f7
+            public const int Instructions1TextView = 2131493367;
+            
+            // aapt resource value: 0x7f0c01f8
+            public const int CaptionTextView = 2131493368;
+            
+            // aapt resource value: 0x7f0c01f9
+            public const int SignupButton = 2131493369;
+            
+            // aapt resource value: 0x7f0c01fa
+            public const int swipeRefreshList = 2131493370;
+            
+            // aapt resource value: 0x7f0c01fb
+            public const int menu_navigation_trending = 2131493371;
+            
+            // aapt resource value: 0x7f0c01fc
+            public const int menu_navigation_myrequests = 2131493372;
+            
+            // aapt resource value: 0x7f0c01fd
+            public const int menu_navigation_map = 2131493373;
+            
+            // aapt resource value: 0x7f0c01fe
+            public const int menu_navigation_notifications = 2131493374;
+            
+            // aapt resource value: 0x7f0c01ff
+            public const int menu_navigation_newcontent = 2131493375;
+            
+            // aapt resource value: 0x7f0c0200
+            public const int menu_navigation_myspecs = 2131493376;
+            
+            // aapt resource value: 0x7f0c0201
+            public const int menu_navigation_profile = 2131493377;
+            
+            // aapt resource value: 0x7f0c0202
+            public const int buttonNavIcon = 2131493378;
+            
+            // aapt resource value: 0x7f0c0203
+            public const int myDrawerLayout = 2131493379;
+            
+            // aapt resource value: 0x7f0c0204
+            public const int itemListMain = 2131493380;
+            
+            // aapt resource value: 0x7f0c0205
+            public const int messageTextView = 2131493381;
+            
+            // aapt resource value: 0x7f0c0206
+            public const int refreshTheWindowCardTextView = 2131493382;
+            
+            // aapt resource value: 0x7f0c0207
+            public const int upvoteLayout = 2131493383;
+            
+            // aapt resource value: 0x7f0c0208
+            public const int topLineTimeTextView = 2131493384;
+            
+            // aapt resource value: 0x7f0c0209
+            public const int topLineAddressTextView = 2131493385;
+            
+            // aapt resource value: 0x7f0c020a
+            public const int placeDistanceTextView = 2131493386;
+            
+            // aapt resource value: 0x7f0c020b
+            public const int bylineProfilePhotoImageView = 2131493387;
+            
+            // aapt resource value: 0x7f0c020c
+            public const int bylineHandleTextView = 2131493388;
+            
+            // aapt resource value: 0x7f0c020d
+            public const int bylineTitleTextView = 2131493389;
+            
+            // aapt resource value: 0x7f0c020e
+            public const int commentLayout = 2131493390;
+            
+            // aapt resource value: 0x7f0c020f
+            public const int commentCountTextView = 2131493391;
+            
+            // aapt resource value: 0x7f0c0210
+            public const int upvoteRelativeLayout = 2131493392;
+            
+            // aapt resource value: 0x7f0c0211
+            public const int upvoteImageView = 2131493393;
+            
+            // aapt resource value: 0x7f0c0212
+            public const int votedTextView = 2131493394;
+            
+            // aapt resource value: 0x7f0c0213
+            public const int textNameNearby = 2131493395;
+            
+            // aapt resource value: 0x7f0c0214
+            public const int textAddressNearby = 2131493396;
+            
+            // aapt resource value: 0x7f0c0215
+            public const int textOtherSpecsAtPlace = 2131493397;
+            
+            // aapt resource value: 0x7f0c0216
+            public const int textNoNotificationsTitle = 2131493398;
+            
+            // aapt resource value: 0x7f0c0217
+            public const int textNoNotificationsHashtag = 2131493399;
+            
+            // aapt resource value: 0x7f0c0218
+            public const int imageAvatarAtNotification = 2131493400;
+            
+            // aapt resource value: 0x7f0c0219
+            public const int textMessageAtNotification = 2131493401;
+            
+            // aapt resource value: 0x7f0c021a
+            public const int imageNew = 2131493402;
+            
+            // aapt resource value: 0x7f0c021b
+            public const int textTimeSince = 2131493403;
+            
+            // aapt resource value: 0x7f0c021c
+            public const int txtMessagePage1 = 2131493404;
+            
+            // aapt resource value: 0x7f0c021d
+            public const int txtMessagePage2 = 2131493405;
+            
+            // aapt resource value: 0x7f0c021e
+            public const int layTeleport = 2131493406;
+            
+            // aapt resource value: 0x7f0c021f
+            public const int imgTeleport = 2131493407;
+            
+            // aapt resource value: 0x7f0c0220
+            public const int layTopCard = 2131493408;
+            
+            // aapt resource value: 0x7f0c0221
+            public const int layBottomCard = 2131493409;
+            
+            // aapt resource value: 0x7f0c0222
+            public const int mainImage = 2131493410;
+            
+            // aapt resource value: 0x7f0c0223
+            public const int map = 2131493411;
+            
+            // aapt resource value: 0x7f0c0224
+            public const int textPosterName = 2131493412;
+            
+            // aapt resource value: 0x7f0c0225
+            public const int textPostDate = 2131493413;
+            
+            // aapt resource value: 0x7f0c0226
+            public const int imageAvatar = 2131493414;
+            
+            // aapt resource value: 0x7f0c0227
+            public const int textPostText = 2131493415;
+            
+            // aapt resource value: 0x7f0c0228
+            public const int layoutViewMap = 2131493416;
+            
+            // aapt resource value: 0x7f0c0229
+            public const int progressBar = 2131493417;
+            
+            // aapt resource value: 0x7f0c022a
+            public const int progressBarImageLoading = 2131493418;
+            
+            // aapt resource value: 0x7f0c022b
+            public const int imageVote = 2131493419;
+            
+            // aapt resource value: 0x7f0c022c
+            public const int textVoteCount = 2131493420;
+            
+            // aapt resource value: 0x7f0c022d
+            public const int textLocationUnderMap = 2131493421;
+            
+            // aapt resource value: 0x7f0c022e
+            public const int layoutDirections = 2131493422;
+            
+            // aapt resource value: 0x7f0c022f
+            public const int textSpecAddress = 2131493423;
+            
+            // aapt resource value: 0x7f0c0230
+            public const int photoSpecRequestor = 2131493424;
+            
+            // aapt resource value: 0x7f0c0231
+            public const int photoCompletor = 2131493425;
+            
+            // aapt resource value: 0x7f0c0232
+            public const int buttonPostSpecCompletion = 2131493426;
+            
+            // aapt resource value: 0x7f0c0233
+            public const int buttonTakePhotoSpecCompletion = 2131493427;
+            
+            // aapt resource value: 0x7f0c0234
+            public const int buttonDeletePhoto = 2131493428;
+            
+            // aapt resource value: 0x7f0c0235
+            public const int imageTakePhotoHelpBalloon = 2131493429;
+            
+            // aapt resource value: 0x7f0c0236
+            public const int savedPhotoButton = 2131493430;
+            
+            // aapt resource value: 0x7f0c0237
+            public const int textTimeSinceAtShowDetailsTop = 2131493431;
+            
+            // aapt resource value: 0x7f0c0238
+            public const int ivProfilePic = 2131493432;
+            
+            // aapt resource value: 0x7f0c0239
+            public const int tvTermsofUse = 2131493433;
+            
+            // aapt resource value: 0x7f0c023a
+            public const int appVersionValue = 2131493434;
+            
+            // aapt resource value: 0x7f0c023b
+            public const int tvSignOut = 2131493435;
+            
+            // aapt resource value: 0x7f0c023c
+            public const int lblCommentEmailNotifications = 2131493436;
+            
+            // aapt resource value: 0x7f0c023d
+            public const int lblCommentPushNotifications = 2131493437;
+            
+            // aapt resource value: 0x7f0c023e
+            public const int lblUpvotePushNotifications = 2131493438;
+            
+            // aapt resource value: 0x7f0c023f
+            public const int lblNearbyPushNotifications = 2131493439;
+            
+            // aapt resource value: 0x7f0c0240
+            public const int lblAppVersion = 2131493440;
+            
+            // aapt resource value: 0x7f0c0241
+            public const int lblSupportandFeedback = 2131493441;
+            
+            // aapt resource value: 0x7f0c0242
+            public const int lblLogout = 2131493442;
+            
+            // aapt resource value: 0x7f0c0243
+            public const int lblFirstName = 2131493443;
+            
+            // aapt resource value: 0x7f0c0244
+            public const int lblLastName = 2131493444;
+            
+            // aapt resource value: 0x7f0c0245
+            public const int lblEmail = 2131493445;
+            
+            // aapt resource value: 0x7f0c0246
+            public const int swipe_refresh_layout_Specs = 2131493446;
+            
+            // aapt resource value: 0x7f0c0247
+            public const int rootLayout = 2131493447;
+            
+            // aapt resource value: 0x7f0c0248
+            public const int userProfileImageView = 2131493448;
+            
+            // aapt resource value: 0x7f0c0249
+            public const int changeProfileImageNetworkImageView = 2131493449;
+            
+            // aapt resource value: 0x7f0c024a
+            public const int changeProfileImageImageView = 2131493450;
+            
+            // aapt resource value: 0x7f0c024b
+            public const int handleLabel = 2131493451;
+            
+            // aapt resource value: 0x7f0c024c
+            public const int removeHandleImageView = 2131493452;
+            
+            // aapt resource value: 0x7f0c024d
+            public const int handleEditText = 2131493453;
+            
+            // aapt resource value: 0x7f0c024e
+            public const int saveEditButton = 2131493454;
+            
+            // aapt resource value: 0x7f0c024f
+            public const int imageButtonVote = 2131493455;
+            
+            // aapt resource value: 0x7f0c0250
+            public const int placeNameTextView = 2131493456;
+            
+            // aapt resource value: 0x7f0c0251
+            public const int teleport_horizontal_line = 2131493457;
+            
+            // aapt resource value: 0x7f0c0252
+            public const int teleportText = 2131493458;
+            
+            // aapt resource value: 0x7f0c0253
+            public const int placeHolderMessageTextView = 2131493459;
+            
+            // aapt resource value: 0x7f0c0254
+            public const int textInstructions = 2131493460;
+            
+            // aapt resource value: 0x7f0c0255
+            public const int textLocationSelect = 2131493461;
+            
+            // aapt resource value: 0x7f0c0256
+            public const int buttonAsk = 2131493462;
+            
+            // aapt resource value: 0x7f0c0257
+            public const int listActivities = 2131493463;
+            
+            // aapt resource value: 0x7f0c0258
+            public const int layoutSelectedSpec = 2131493464;
+            
+            // aapt resource value: 0x7f0c0259
+            public const int buttonAnswerSpec = 2131493465;
+            
+            // aapt resource value: 0x7f0c025a
+            public const int textNearbyLocation = 2131493466;
+            
+            // aapt resource value: 0x7f0c025b
+            public const int listTeleport = 2131493467;
+            
+            // aapt resource value: 0x7f0c025c
+            public const int textNotes = 2131493468;
+            
+            // aapt resource value: 0x7f0c025d
+            public const int buttonTakePhoto = 2131493469;
+            
+            // aapt resource value: 0x7f0c025e
+            public const int listLocations = 2131493470;
+            
             static Id() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -4006,6 +4510,9 @@ namespace Galratec.AndroidApp {
             
             // aapt resource value: 0x7f0b0002
             public const int specTitleMaxLength = 2131427330;
+            
+            // aapt resource value: 0x7f0b0006
+            public const int PostSpec_CompletionTextMaxLength = 2131427334;
             
             static Integer() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -4368,6 +4875,96 @@ namespace Galratec.AndroidApp {
             // aapt resource value: 0x7f030074
             public const int StartupSliderFamgent = 2130903156;
             
+            // aapt resource value: 0x7f030075
+            public const int CombinedCreateRequestPostSpecView = 2130903157;
+            
+            // aapt resource value: 0x7f030076
+            public const int SpecComment = 2130903158;
+            
+            // aapt resource value: 0x7f030077
+            public const int EmailLoginUI = 2130903159;
+            
+            // aapt resource value: 0x7f030078
+            public const int EmailSignupUI = 2130903160;
+            
+            // aapt resource value: 0x7f030079
+            public const int simplelist = 2130903161;
+            
+            // aapt resource value: 0x7f03007a
+            public const int ForgotPasswordUI = 2130903162;
+            
+            // aapt resource value: 0x7f03007b
+            public const int OpenRequestSpecView = 2130903163;
+            
+            // aapt resource value: 0x7f03007c
+            public const int ClosedRequestSpecView = 2130903164;
+            
+            // aapt resource value: 0x7f03007d
+            public const int SpecListItemViewClosedReduced = 2130903165;
+            
+            // aapt resource value: 0x7f03007e
+            public const int navigation_action = 2130903166;
+            
+            // aapt resource value: 0x7f03007f
+            public const int navigation_drawer_contents = 2130903167;
+            
+            // aapt resource value: 0x7f030080
+            public const int drawer_list_item = 2130903168;
+            
+            // aapt resource value: 0x7f030081
+            public const int RefreshTheWindowCard = 2130903169;
+            
+            // aapt resource value: 0x7f030082
+            public const int ClosedSpecView = 2130903170;
+            
+            // aapt resource value: 0x7f030083
+            public const int NearbyPlacesListItem = 2130903171;
+            
+            // aapt resource value: 0x7f030084
+            public const int NoNotificationsYetView = 2130903172;
+            
+            // aapt resource value: 0x7f030085
+            public const int lay_instruct = 2130903173;
+            
+            // aapt resource value: 0x7f030086
+            public const int PostDetail = 2130903174;
+            
+            // aapt resource value: 0x7f030087
+            public const int PostDetailMap = 2130903175;
+            
+            // aapt resource value: 0x7f030088
+            public const int PostSpec = 2130903176;
+            
+            // aapt resource value: 0x7f030089
+            public const int ProfileImageSelectionFragment = 2130903177;
+            
+            // aapt resource value: 0x7f03008a
+            public const int RecentActivityListItem = 2130903178;
+            
+            // aapt resource value: 0x7f03008b
+            public const int SettingsView = 2130903179;
+            
+            // aapt resource value: 0x7f03008c
+            public const int TeleportListTypeNoneItem = 2130903180;
+            
+            // aapt resource value: 0x7f03008d
+            public const int TeleportListItem = 2130903181;
+            
+            // aapt resource value: 0x7f03008e
+            public const int PlaceholderMessageLayout = 2130903182;
+            
+            // aapt resource value: 0x7f03008f
+            public const int OpenVotableSpecView = 2130903183;
+            
+            // aapt resource value: 0x7f030090
+            public const int ClosedVotableSpecView = 2130903184;
+            
+            // aapt resource value: 0x7f030091
+            public const int MapActivity = 2130903185;
+            
+            // aapt resource value: 0x7f030092
+            public const int NearbyActivity = 2130903186;
+            
             static Layout() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -4702,6 +5299,30 @@ namespace Galratec.AndroidApp {
             
             // aapt resource value: 0x7f06005d
             public const int whats_happening_here = 2131099741;
+            
+            // aapt resource value: 0x7f06005e
+            public const int message_noSpecsOrSubmittals = 2131099742;
+            
+            // aapt resource value: 0x7f06005f
+            public const int mb_error_location = 2131099743;
+            
+            // aapt resource value: 0x7f060060
+            public const int label_unable_to_unvote = 2131099744;
+            
+            // aapt resource value: 0x7f060061
+            public const int message_spec_unvote_complete = 2131099745;
+            
+            // aapt resource value: 0x7f060062
+            public const int message_spec_unvote_request = 2131099746;
+            
+            // aapt resource value: 0x7f060063
+            public const int error_invalid_email = 2131099747;
+            
+            // aapt resource value: 0x7f060064
+            public const int error_invalid_password = 2131099748;
+            
+            // aapt resource value: 0x7f060065
+            public const int label_nearby = 2131099749;
             
             static String() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -516,7 +516,7 @@ namespace Galratec.AndroidApp
             try
             {
                 // Populate the distance value
-                vc.distance = await this.locationHelper.GetDistanceDisplayToLocationAsync(spec.Location);
+                vc.distance = await this.locationHelper.GetSpecDistanceFormattedAsync(spec);
             }
             catch (Exception ex)
             {
@@ -587,7 +587,7 @@ namespace Galratec.AndroidApp
                 vc.imageByteArray = imageBytes;
 
                 // Populate the distance value
-                vc.distance = await this.locationHelper.GetDistanceDisplayToLocationAsync(spec.Location);
+                vc.distance = await this.locationHelper.GetSpecDistanceFormattedAsync(spec);
             }
             catch (Exception ex)
             {
@@ -659,26 +659,26 @@ namespace Galratec.AndroidApp
                 if (voteInfo.HasVoted)
                 {
                     // un-vote
-                    await voteViewModel.RemoveVote(submittal);
+                    await vc.spec.UnvoteFor();
 
-                    ErrorHelper.LogBreadCrumb("Deleting Vote for Spec=" + vc.spec.Id + " and Submittal=" + submittal.Id);
+                    LogHelper.Debug("Deleting Vote for Spec=" + vc.spec.ObjectId + " and Submittal=" + submittal?.ObjectId);
 
                     // The button stays disabled for five more seconds after the request finishes,
                     // which blocks quick repeat votes.
                     await Task.Delay(5000);
 
-                    ErrorHelper.LogBreadCrumb("Done Deleting Vote for Spec=" + vc.spec.Id + " and Submittal=" + submittal.Id);
+                    LogHelper.Debug("Done Deleting Vote for Spec=" + vc.spec.ObjectId + " and Submittal=" + submittal?.ObjectId);
                 }
                 else
                 {
                     // vote
-                    await voteViewModel.VoteFor(submittal);
+                    await vc.spec.VoteFor();
 
-                    ErrorHelper.LogBreadCrumb("Creating Vote for Spec=" + vc.spec.Id + " and Submittal=" + submittal.Id);
+                    LogHelper.Debug("Creating Vote for Spec=" + vc.spec.ObjectId + " and Submittal=" + submittal?.ObjectId);
 
                     await Task.Delay(5000);
 
-                    ErrorHelper.LogBreadCrumb("Done Creating Vote for Spec=" + vc.spec.Id + " and Submittal=" + submittal.Id);
+                    LogHelper.Debug("Done Creating Vote for Spec=" + vc.spec.ObjectId + " and Submittal=" + submittal?.ObjectId);
                 }
 
                 // do these things on the UI thread

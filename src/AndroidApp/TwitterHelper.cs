@@ -30,6 +30,11 @@ namespace Galratec.AndroidApp
         // Public Static Methods
         // 
 
+        /// <summary>
+        /// Whether updates of the spec being answered are tweeted.
+        /// </summary>
+        public static bool SendSpecUpdate { get; set; }
+
         #region Public Static Methods
 
         public static void ClearAutoShare(Context context)

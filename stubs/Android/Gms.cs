@@ -252,3 +252,19 @@ namespace Android.Gms.Maps.Model
 		public void ShowInfoWindow() { }
 	}
 }
+
+namespace Android.Gms.Analytics
+{
+	public class GoogleAnalytics : Java.Lang.Object
+	{
+		public static GoogleAnalytics GetInstance(Context context) => new GoogleAnalytics();
+		public Tracker NewTracker(string trackingId) => new Tracker();
+	}
+
+	/// <summary>Sends analytics hits: the host records them.</summary>
+	public class Tracker : Java.Lang.Object
+	{
+		public void Send(IDictionary<string, string> parameters) =>
+			AndroidHost.Phone.Record("analytics", string.Join(" ", parameters.Select(p => p.Key + "=" + p.Value)));
+	}
+}

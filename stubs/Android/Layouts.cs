@@ -47,7 +47,7 @@ namespace AndroidHost
 			folder = Path.Combine(Path.GetDirectoryName(app.Location), "Resources");
 			foreach (var file in Directory.Exists(Path.Combine(folder, "values")) ? Directory.GetFiles(Path.Combine(folder, "values"), "*.xml") : new string[0])
 				foreach (var element in XDocument.Load(file).Root.Elements())
-					values[(element.Name.LocalName, (string)element.Attribute("name"))] = element.Value;
+					values[(element.Name.LocalName, (string)element.Attribute("name"))] = element.Value.Replace("\\'", "'").Replace("\\\"", "\"").Replace("\\n", "\n");
 			var manifest = Path.Combine(Path.GetDirectoryName(app.Location), "Properties", "AndroidManifest.xml");
 			if (!File.Exists(manifest))
 				return ("app", "1.0");
@@ -98,7 +98,8 @@ namespace AndroidHost
 
 		static Type ViewType(string tag)
 		{
-			var candidates = tag.Contains('.') ? new[] { tag } : new[] { "Android.Widget." + tag, "Android.Views." + tag };
+			// Google's Java packages (com.google.android...) are bound to C# namespaces without "com.google.".
+			var candidates = tag.Contains('.') ? new[] { tag, tag.Replace("com.google.", "") } : new[] { "Android.Widget." + tag, "Android.Views." + tag };
 			foreach (var candidate in candidates)
 				foreach (var assembly in assemblies) {
 					var type = assembly.GetTypes().FirstOrDefault(t => string.Equals(t.FullName, candidate, StringComparison.OrdinalIgnoreCase));

@@ -50,6 +50,15 @@ namespace Android.Text
 		}
 	}
 
+	public interface IEditable : Java.Lang.ICharSequence { }
+
+	public interface ITextWatcher
+	{
+		void AfterTextChanged(IEditable s);
+		void BeforeTextChanged(Java.Lang.ICharSequence s, int start, int count, int after);
+		void OnTextChanged(Java.Lang.ICharSequence s, int start, int before, int count);
+	}
+
 	public class TextChangedEventArgs : EventArgs
 	{
 		public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after) { Text = text; Start = start; BeforeCount = before; AfterCount = after; }

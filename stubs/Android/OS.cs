@@ -13,7 +13,8 @@ namespace Android.OS
 		public Java.Lang.Object Get(string key) => Values.TryGetValue(key, out var v) ? v as Java.Lang.Object ?? (v == null ? null : new Java.Lang.String(Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture))) : null;
 		public string GetString(string key) => Values.TryGetValue(key, out var v) ? v as string : null;
 		public void PutString(string key, string value) => Values[key] = value;
-		public bool GetBoolean(string key) => Values.TryGetValue(key, out var v) && v is bool b && b;
+		public bool GetBoolean(string key) => GetBoolean(key, false);
+		public bool GetBoolean(string key, bool defaultValue) => Values.TryGetValue(key, out var v) && v is bool b ? b : defaultValue;
 		public void PutBoolean(string key, bool value) => Values[key] = value;
 		public void PutDouble(string key, double value) => Values[key] = value;
 		public double GetDouble(string key, double defaultValue) => Values.TryGetValue(key, out var v) && v is double d ? d : defaultValue;

@@ -378,8 +378,8 @@ namespace AndroidHost
 			if (view is ViewGroup group) {
 				var children = group.Children.ToList();
 				for (var i = 0; i < children.Count; i++) {
-					if (view is ListView)
-						text.AppendLine(new string(' ', (depth + 1) * 2) + "row " + i + ":");
+					if (view is ListView list)
+						text.AppendLine(new string(' ', (depth + 1) * 2) + "row " + list.RowPosition(i) + ":");
 					Describe(children[i], text, depth + (shown || view is ListView ? 2 : 0));
 				}
 			}
@@ -428,6 +428,13 @@ namespace AndroidHost
 				map.Map.Click(map.Map.Markers[position]);
 			else
 				((ListView)view).ClickItem(position);
+			RunUntilIdle();
+		}
+
+		/// <summary>Scrolls a list so that row N is the first on screen.</summary>
+		public static void Scroll(string idName, int position)
+		{
+			Find<ListView>(idName).ScrollTo(position);
 			RunUntilIdle();
 		}
 

@@ -148,6 +148,7 @@ namespace Android.Support.V4.Widget
 		public bool IsOpen { get; internal set; }
 		public void SetDrawerShadow(int shadowDrawable, int gravity) { }
 		public void CloseDrawer(Views.View drawerView) => IsOpen = false;
+		public void CloseDrawer(int gravity) => IsOpen = false;
 		public void OpenDrawer(Views.View drawerView) => IsOpen = true;
 	}
 

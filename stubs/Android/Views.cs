@@ -12,7 +12,7 @@ namespace Android.Views
 	public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 
 	[Flags]
-	public enum GravityFlags { NoGravity = 0, CenterHorizontal = 1, Left = 3, Right = 5, CenterVertical = 16, Center = 17, Top = 48, Bottom = 80 }
+	public enum GravityFlags { NoGravity = 0, CenterHorizontal = 1, Left = 3, Right = 5, CenterVertical = 16, Center = 17, Top = 48, Bottom = 80, Start = 8388611 }
 
 	[Flags]
 	public enum SoftInput { StateHidden = 2, StateAlwaysHidden = 3, AdjustResize = 16, AdjustPan = 32 }
@@ -173,11 +173,16 @@ namespace Android.Views
 		public ViewGroup(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) : base(handle, transfer) { }
 
 		public int ChildCount => Children.Count;
+
+		/// <summary>The layout parameters of the group's kind for a child, as a parent gives its children.</summary>
+		internal virtual LayoutParams ChildLayoutParams(LayoutParams given) =>
+			given as MarginLayoutParams ?? new MarginLayoutParams(given.Width, given.Height);
 		public View GetChildAt(int index) => index >= 0 && index < Children.Count ? Children[index] : null;
 
 		public virtual void AddView(View child)
 		{
 			child.Parent?.RemoveView(child);
+			child.LayoutParameters = ChildLayoutParams(child.LayoutParameters);
 			Children.Add(child);
 			child.Parent = this;
 			child.Attached();

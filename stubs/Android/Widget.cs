@@ -60,6 +60,9 @@ namespace Android.Widget
 
 		public event EventHandler<TextChangedEventArgs> TextChanged;
 
+		public void AddTextChangedListener(ITextWatcher watcher) =>
+			TextChanged += (sender, e) => watcher.OnTextChanged(new Java.Lang.String(Text), e.Start, e.BeforeCount, e.AfterCount);
+
 		public void SetTypeface(Typeface typeface, TypefaceStyle style) => Typeface = typeface;
 		public void SetTextColor(Color color) => CurrentTextColor = color.ToArgb();
 		public virtual void SetTextSize(ComplexUnitType unit, float size) => TextSize = size;
@@ -165,6 +168,9 @@ namespace Android.Widget
 		public LinearLayout(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) : base(handle, transfer) { }
 		public float WeightSum { get; set; }
 
+		internal override ViewGroup.LayoutParams ChildLayoutParams(ViewGroup.LayoutParams given) =>
+			given as LayoutParams ?? new LayoutParams(given.Width, given.Height);
+
 		public new class LayoutParams : MarginLayoutParams
 		{
 			public LayoutParams(int width, int height) : base(width, height) { }
@@ -182,6 +188,9 @@ namespace Android.Widget
 	{
 		public RelativeLayout(Context context) : base(context) { }
 		public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+		internal override ViewGroup.LayoutParams ChildLayoutParams(ViewGroup.LayoutParams given) =>
+			given as LayoutParams ?? new LayoutParams(given.Width, given.Height);
 
 		public new class LayoutParams : MarginLayoutParams
 		{
@@ -244,10 +253,12 @@ namespace Android.Widget
 		}
 	}
 
-	/// <summary>A list whose rows are built by its adapter, every row at once.</summary>
+	/// <summary>A list whose adapter builds the rows on screen: VisibleRows of them from the first visible one.</summary>
 	public class ListView : ViewGroup
 	{
+		internal const int VisibleRows = 8;
 		IListAdapter adapter;
+		int first;
 
 		public ListView(Context context) : base(context) { }
 		public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -258,13 +269,14 @@ namespace Android.Widget
 				if (adapter is BaseAdapter old)
 					old.DataSetChanged -= Refresh;
 				adapter = value;
+				first = 0;
 				if (adapter is BaseAdapter added)
 					added.DataSetChanged += Refresh;
 				Refresh(this, EventArgs.Empty);
 			}
 		}
 
-		public int FirstVisiblePosition => 0;
+		public int FirstVisiblePosition => first;
 		public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
 		public void SetItemChecked(int position, bool value) { }
 
@@ -272,15 +284,28 @@ namespace Android.Widget
 		{
 			var old = Children.ToList();
 			RemoveAllViews();
-			for (var i = 0; adapter != null && i < adapter.Count; i++)
-				AddView(adapter.GetView(i, i < old.Count ? old[i] : null, this));
+			for (var i = first; adapter != null && i < adapter.Count && i < first + VisibleRows; i++)
+				AddView(adapter.GetView(i, i - first < old.Count ? old[i - first] : null, this));
+		}
+
+		/// <summary>Scrolls so that the row at this position is the first on screen.</summary>
+		internal void ScrollTo(int position)
+		{
+			var target = Math.Max(0, Math.Min(position, (adapter?.Count ?? 0) - 1));
+			for (var passing = first + VisibleRows; passing < target; passing++)
+				adapter.GetView(passing, null, this);
+			first = target;
+			Refresh(this, EventArgs.Empty);
 		}
 
 		internal void ClickItem(int position)
 		{
-			var row = GetChildAt(position);
-			ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(this, row, position, position));
+			if (position < first || position >= first + VisibleRows)
+				ScrollTo(position);
+			ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(this, GetChildAt(position - first), position, position));
 		}
+
+		internal int RowPosition(int childIndex) => first + childIndex;
 	}
 
 	public static class AdapterView

@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using AndroidHost;
 
-var help = "commands: screen | tap ID [N] | type ID TEXT | check ID | row LISTID N | dialog BUTTON | menu ITEMID | back"
+var help = "commands: screen | tap ID [N] | type ID TEXT | check ID | row LISTID N | scroll LISTID N | dialog BUTTON | menu ITEMID | back"
 	+ " | push KEY=VALUE... | notification N | quit";
 
 void Report()
@@ -31,6 +31,7 @@ while ((line = Console.ReadLine()) != null) {
 		case "type": Phone.Type(words[1], string.Join(' ', words.Skip(2))); break;
 		case "check": Phone.Check(words[1]); break;
 		case "row": Phone.Row(words[1], int.Parse(words[2])); break;
+		case "scroll": Phone.Scroll(words[1], int.Parse(words[2])); break;
 		case "dialog": Phone.Dialog(string.Join(' ', words.Skip(1))); break;
 		case "menu": Phone.Menu(words[1]); break;
 		case "back": Phone.Back(); break;

@@ -214,23 +214,30 @@ namespace Parse
 				return new JProperty(r.Key, rights);
 			}));
 
-		static void SaveChildren(object value)
+		static void SaveChildren(object value, HashSet<ParseObject> saving)
 		{
 			switch (value) {
 			case ParseFile file: file.SaveAsync().GetAwaiter().GetResult(); break;
-			case ParseObject obj when obj.ObjectId == null: Save(obj); break;
+			case ParseObject obj when obj.ObjectId == null || obj.Dirty.Count > 0: Save(obj, false, saving); break;
 			case string _: break;
-			case IDictionary dictionary: foreach (var item in dictionary.Values) SaveChildren(item); break;
-			case IEnumerable list: foreach (var item in list) SaveChildren(item); break;
+			case IDictionary dictionary: foreach (var item in dictionary.Values) SaveChildren(item, saving); break;
+			case IEnumerable list: foreach (var item in list) SaveChildren(item, saving); break;
 			}
 		}
 
-		/// <summary>Creates or updates the object with its changed fields; pointed-to new objects and files are saved first.</summary>
-		internal static void Save(ParseObject obj, bool signingUp = false)
+		/// <summary>Creates or updates the object with its changed fields; the new or changed objects and
+		/// the files it points to are saved first (each once, so objects pointing at each other end).</summary>
+		internal static void Save(ParseObject obj, bool signingUp = false, HashSet<ParseObject> saving = null)
 		{
 			lock (Sync) {
-				foreach (var key in obj.Dirty.Where(k => k != "ACL"))
-					SaveChildren(obj.Fields[key]);
+				saving = saving ?? new HashSet<ParseObject>();
+				if (!saving.Add(obj)) {
+					if (obj.ObjectId == null)
+						throw new InvalidOperationException("Found a circular dependency while saving.");
+					return;
+				}
+				foreach (var key in obj.Dirty.Where(k => k != "ACL").ToList())
+					SaveChildren(obj.Fields[key], saving);
 				var table = Table(obj.ClassName);
 				var now = DateTime.UtcNow;
 				JObject stored;
@@ -367,6 +374,8 @@ namespace Parse
 		internal static string SaveFile(string name, byte[] data)
 		{
 			lock (Sync) {
+				if (data == null)
+					throw new ParseException(ParseException.ErrorCode.OtherCause, "A file must have data.");
 				var stored = NewId() + "-" + name;
 				files[stored] = data;
 				Persist();

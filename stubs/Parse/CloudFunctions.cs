@@ -17,6 +17,8 @@ namespace Parse
 					case "AcceptSubmittal": return SetSubmittalStatus(parameters, "accepted");
 					case "RejectSubmittal": return SetSubmittalStatus(parameters, "rejected");
 					case "GetTrendingFeed": return TrendingFeed(parameters);
+					case "SendEmailConfirmationEmail": return Record("_EmailConfirmation", "user", Stored("_User", (string)Parameter(parameters, "userId")));
+					case "IndexPostViewing": return Record("_PostViewing", "post", Stored("Post", (string)Parameter(parameters, "postId")), (string)Parameter(parameters, "userId"));
 					}
 					throw new ParseException(ParseException.ErrorCode.ScriptFailed, "Invalid function: " + name);
 				} finally {
@@ -34,6 +36,18 @@ namespace Parse
 			if (id == null || !Backend.Table(className).TryGetValue(id, out var stored))
 				throw new ParseException(ParseException.ErrorCode.ScriptFailed, className + " not found: " + id);
 			return stored;
+		}
+
+		/// <summary>Records a request the backend carries out by mail or indexing, with what it is about and who asked.</summary>
+		static string Record(string className, string key, JObject target, string userId = null)
+		{
+			var id = Guid.NewGuid().ToString("N").Substring(0, 10);
+			Backend.Table(className)[id] = new JObject {
+				["objectId"] = id, ["createdAt"] = Backend.Encode(DateTime.UtcNow),
+				[key] = (string)target["objectId"], ["userId"] = userId
+			};
+			Backend.Persist();
+			return "ok";
 		}
 
 		/// <summary>Sets the submittal's status; accepting also closes its spec and records the winner there.</summary>
@@ -106,9 +120,14 @@ namespace Parse
 			};
 		}
 
-		/// <summary>The backend's triggers: a vote counts on what it is for, a comment on its post.</summary>
+		/// <summary>The backend's triggers: a vote counts on what it is for, a comment on its post; a new
+		/// submittal's picture also serves as its medium image and thumbnail (this backend does not resize).</summary>
 		internal static void AfterChange(string className, JObject stored, int delta)
 		{
+			if (className == "Submittal" && delta > 0 && stored["image"] is JObject image) {
+				stored["mediumImage"] = stored["mediumImage"] ?? image.DeepClone();
+				stored["thumbnail"] = stored["thumbnail"] ?? image.DeepClone();
+			}
 			var targets = className == "Vote" ? new[] { ("post", "Post"), ("spec", "Spec"), ("submittal", "Submittal") }
 				: className == "Comment" ? new[] { ("post", "Post") } : new (string, string)[0];
 			var counter = className == "Vote" ? "voteCount" : "commentCount";

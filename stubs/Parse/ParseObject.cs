@@ -80,12 +80,7 @@ namespace Parse
 
 		internal T Get<T>(string key)
 		{
-			if (!Fields.TryGetValue(key, out var value)) {
-				if (!IsDataAvailable)
-					throw new InvalidOperationException("ParseObject has no data for this key. Call FetchIfNeededAsync() to get the data.");
-				return default(T);
-			}
-			return Convert<T>(value);
+			return Fields.TryGetValue(key, out var value) ? Convert<T>(value) : default(T);
 		}
 
 		internal void Set(string key, object value)

@@ -3,10 +3,11 @@ using Parse;
 namespace Galratec.Core.Models
 {
 	/// <summary>
-	/// Something a user did: a post, a comment or a vote (ActionType "post", "comment" or "vote").
+	/// Something a user did: a post, a comment or a vote (ActionType "post", "comment" or "vote"). It
+	/// is an entry of the History, so the history's loads give the activities.
 	/// </summary>
-	[ParseClassName("Activity")]
-	public class Activity : ParseObject
+	[ParseClassName("History")]
+	public class Activity : History
 	{
 		public Activity ()
 		{

@@ -114,6 +114,21 @@ namespace Galratec.Core.ViewModels {
             await TaskHelper.RunWithRetry(() => this.User.SaveAsync());
         }
 
+        /// <summary>
+        /// Asks the backend to send the password-reset e-mail; an unknown address is refused.
+        /// </summary>
+        public Task ResetPassword(string email) {
+            return ParseUser.RequestPasswordResetAsync(email);
+        }
+
+        /// <summary>
+        /// Asks the backend to send the user a confirmation of their e-mail address.
+        /// </summary>
+        public Task SendEmailConfirmationEmail(User user) {
+            var parameters = new Dictionary<string, object> { { "userId", user.ObjectId } };
+            return ParseCloud.CallFunctionAsync<string>("SendEmailConfirmationEmail", parameters);
+        }
+
         public async Task<IEnumerable<User>> GetAdmins() {
             return
                 await
