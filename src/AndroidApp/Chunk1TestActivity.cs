@@ -3,18 +3,22 @@ using Android.Content;
 using Android.OS;
 using Android.Support.V4.App;
 using Android.Support.V4.View;
+using Android.Widget;
+using Parse;
 using Fragment = Android.Support.V4.App.Fragment;
 using FragmentManager = Android.Support.V4.App.FragmentManager;
 
 namespace Galratec.AndroidApp
 {
 	/// <summary>
-	/// The start: the startup slider's four pages.
+	/// The start: the startup slider's four pages, with the ways in (e-mail sign-up, Facebook). A
+	/// signed-in user goes on to the feed.
 	/// </summary>
 	[Activity (Label = "Galratec", MainLauncher = true, Theme = "@style/Theme.Galratec")]
 	public class Chunk1TestActivity : FragmentActivity
 	{
 		const int SlideCount = 4;
+		const int EmailSignup = 1;
 
 		public static void Show (Android.App.Activity activity)
 		{
@@ -30,6 +34,32 @@ namespace Galratec.AndroidApp
 
 			var pager = FindViewById<ViewPager> (Resource.Id.pagerStartupSlider);
 			pager.Adapter = new SliderAdapter (SupportFragmentManager);
+
+			FindViewById<Button> (Resource.Id.buttonJoinEmail).Click += (sender, e) => StartActivityForResult (typeof(EmailSignupActivity), EmailSignup);
+			FindViewById<Button> (Resource.Id.buttonJoinFacebook).Click += (sender, e) => {
+				var authenticator = FacebookHelper.SetupFacebookAuthenticator ();
+				authenticator.Completed += (s, args) => {
+					if (args.IsAuthenticated)
+						FacebookHelper.RetrieveUserData (args, ShowFeed, () => { });
+				};
+				StartActivity (authenticator.GetUI (this));
+			};
+
+			if (ParseUser.CurrentUser != null)
+				ShowFeed ();
+		}
+
+		protected override void OnActivityResult (int requestCode, Result resultCode, Intent data)
+		{
+			base.OnActivityResult (requestCode, resultCode, data);
+			if (requestCode == EmailSignup && resultCode == Result.Ok)
+				ShowFeed ();
+		}
+
+		private void ShowFeed ()
+		{
+			PushNotificationService.CheckAndRegister (this);
+			StartActivity (typeof(FeedActivity));
 		}
 
 		class SliderAdapter : FragmentStatePagerAdapter

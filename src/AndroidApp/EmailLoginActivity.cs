@@ -17,6 +17,7 @@ using Galratec.Common;
 using Galratec.Core.Helpers;
 using Galratec.Core.ViewModels;
 using Galratec.Core.Models;
+using Parse;
 
 namespace Galratec.AndroidApp
 {
@@ -162,8 +163,13 @@ namespace Galratec.AndroidApp
 				// Only for email
 				credentials.Profile = credentials.Email;
 
-				await _userModel.Login (credentials.Profile, credentials.PasswordHashed);
-				var user = _userModel.User;
+				// The backend refuses wrong credentials with a ParseException: no user then.
+				User user = null;
+				try {
+					await _userModel.Login (credentials.Profile, credentials.PasswordHashed);
+					user = _userModel.User;
+				} catch (ParseException) {
+				}
 				
 				// A null user means the credentials were refused, so the wait is cleared here
 				// before the early return skips the final call.

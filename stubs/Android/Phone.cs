@@ -63,6 +63,8 @@ namespace AndroidHost
 			Records.Clear();
 			Intents.Clear();
 			Notifications.Clear();
+			Xamarin.Auth.AccountStore.saved.Clear();
+			Xamarin.Facebook.Session.ActiveSession = null;
 			while (queue.TryDequeue(out _)) { }
 			reported = 0;
 			Now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();

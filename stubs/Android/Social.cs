@@ -26,7 +26,7 @@ namespace Xamarin.Auth
 	/// <summary>Saved accounts by service, kept for the run.</summary>
 	public class AccountStore
 	{
-		static readonly Dictionary<string, List<Account>> saved = new Dictionary<string, List<Account>>();
+		internal static readonly Dictionary<string, List<Account>> saved = new Dictionary<string, List<Account>>();
 		public static AccountStore Create(Context context) => new AccountStore();
 		public IEnumerable<Account> FindAccountsForService(string serviceId) => saved.TryGetValue(serviceId, out var list) ? list.ToList() : new List<Account>();
 		public void Save(Account account, string serviceId)

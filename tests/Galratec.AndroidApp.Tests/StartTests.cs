@@ -1,28 +1,18 @@
-using System;
 using System.Linq;
 using AndroidHost;
-using Galratec.AndroidApp;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Galratec.AndroidApp.Tests
 {
-	public class StartTests
+	public class StartTests : AppTest
 	{
-		public StartTests()
-		{
-			Environment.SetEnvironmentVariable("PARSE_STANDIN_DATA", null);
-			Phone.Start(typeof(Resource).Assembly);
-		}
-
 		[Fact]
 		public void StartsOnTheSliderWithItsFourPages()
 		{
 			Assert.IsType<Chunk1TestActivity>(Phone.Top);
 			var titles = Enumerable.Range(0, 4).Select(page => {
 				Phone.Row("pagerStartupSlider", page);
-				return Phone.Find<Android.Widget.TextView>("TitleTextView").Text;
+				return Text("TitleTextView");
 			}).ToArray();
 			Assert.Equal(new[] { "Request a photo", "Request a photo", "Good neighbors help!", "See what's trending near you" }, titles);
 			Assert.Contains("page 4/4", Phone.Screen());
