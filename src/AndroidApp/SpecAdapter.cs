@@ -684,8 +684,11 @@ namespace Galratec.AndroidApp
                 // do these things on the UI thread
                 // enable and make view clickable
                 buttonVote.SetEnabledAndClickable(true);
-                // Uses HasVoted from before the click, which is the opposite of the new state.
-                buttonVote.SetVotabilityState(voteInfo.HasVoted);
+                // The vote changed: the cached vote info (the same object) and the button show the
+                // new state.
+                var hasVoted = !voteInfo.HasVoted;
+                VoteCache.Add(vc.spec, int.Parse(buttonVote.Text), hasVoted);
+                buttonVote.SetVotabilityState(hasVoted);
             }
             catch (Exception ex)
             {

@@ -72,7 +72,7 @@ namespace AndroidHost
 		internal static string IdName(View view) =>
 			idNames.TryGetValue(view, out var name) ? name : names.TryGetValue(view.Id, out var n) && n.type == "id" ? n.name : null;
 
-		internal static string ResourceName(int id) => names.TryGetValue(id, out var n) ? n.name : id.ToString();
+		internal static string ResourceName(int id) => names.TryGetValue(id, out var n) ? n.name : "#" + id.ToString("X8");
 
 		static XElement Load(string type, int id)
 		{

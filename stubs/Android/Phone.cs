@@ -21,6 +21,7 @@ namespace AndroidHost
 	public static class Phone
 	{
 		const int SettleMilliseconds = 40;
+		const int BusySettleMilliseconds = 250;
 		const long MaxDelayAdvance = 10000;
 
 		static readonly ConcurrentQueue<Action> queue = new ConcurrentQueue<Action>();
@@ -111,7 +112,8 @@ namespace AndroidHost
 						action();
 						continue;
 					}
-					if (signal.Wait(SettleMilliseconds))
+					// Work still running (a download, say) is given longer to come back.
+					if (signal.Wait(context.Running > 0 ? BusySettleMilliseconds : SettleMilliseconds))
 						continue;
 					(long at, long seq, Action action) next;
 					lock (delayed) {
@@ -128,10 +130,14 @@ namespace AndroidHost
 			}
 		}
 
+		/// <summary>The UI thread's context; it counts the app's async void methods still running.</summary>
 		class UiContext : SynchronizationContext
 		{
+			internal int Running;
 			public override void Post(SendOrPostCallback d, object state) => Phone.Post(() => d(state), 0);
 			public override void Send(SendOrPostCallback d, object state) => d(state);
+			public override void OperationStarted() => Interlocked.Increment(ref Running);
+			public override void OperationCompleted() => Interlocked.Decrement(ref Running);
 		}
 
 		internal static void StartActivity(Context from, Intent intent, int? requestCode) =>
@@ -329,6 +335,7 @@ namespace AndroidHost
 		/// <summary>The screen as text: the top activity's title and views, and what shows over it.</summary>
 		public static string Screen()
 		{
+			RunUntilIdle();
 			var text = new StringBuilder();
 			if (Top == null)
 				return "(the app is closed)\n";
@@ -362,6 +369,10 @@ namespace AndroidHost
 				line.Append(button.Checked ? " [x]" : " [ ]");
 			if (view is ImageView image && image.ImageResource != 0)
 				line.Append(" image " + Layouts.ResourceName(image.ImageResource));
+			if (view is ImageView picture && picture.Drawable is Android.Graphics.Drawables.BitmapDrawable bitmap)
+				line.Append($" picture {bitmap.Bitmap.Width}x{bitmap.Bitmap.Height}");
+			if (view is Button && view.Background != 0)
+				line.Append(" background " + Layouts.ResourceName(view.Background));
 			if (view is ViewPager pager && pager.Adapter != null)
 				line.Append($" page {pager.CurrentItem + 1}/{pager.Adapter.Count} {pager.Adapter.GetPageTitleFormatted(pager.CurrentItem)}".TrimEnd());
 			if (view is SwipeRefreshLayout refresh && refresh.Refreshing)
@@ -387,11 +398,12 @@ namespace AndroidHost
 			}
 		}
 
-		// ---- input ----
+		// ---- input: each first lets the app finish what came due while the user waited ----
 
 		/// <summary>Taps the view: its click, else its touch; a pull-to-refresh layout pulls.</summary>
 		public static void Tap(string idName, int index = 0)
 		{
+			RunUntilIdle();
 			var view = Find<View>(idName, index);
 			if (view is SwipeRefreshLayout refresh)
 				refresh.Pull();
@@ -404,18 +416,21 @@ namespace AndroidHost
 
 		public static void Type(string idName, string text)
 		{
+			RunUntilIdle();
 			Find<TextView>(idName).Text = text;
 			RunUntilIdle();
 		}
 
 		public static void Key(string idName, Keycode code)
 		{
+			RunUntilIdle();
 			Find<View>(idName).PerformKey(code);
 			RunUntilIdle();
 		}
 
 		public static void Check(string idName)
 		{
+			RunUntilIdle();
 			Find<CompoundButton>(idName).PerformClick();
 			RunUntilIdle();
 		}
@@ -423,6 +438,7 @@ namespace AndroidHost
 		/// <summary>Chooses a list's row, turns a pager to that page, or taps a map's marker.</summary>
 		public static void Row(string idName, int position)
 		{
+			RunUntilIdle();
 			var view = Find<View>(idName);
 			if (view is ViewPager pager)
 				pager.CurrentItem = position;
@@ -436,12 +452,14 @@ namespace AndroidHost
 		/// <summary>Scrolls a list so that row N is the first on screen.</summary>
 		public static void Scroll(string idName, int position)
 		{
+			RunUntilIdle();
 			Find<ListView>(idName).ScrollTo(position);
 			RunUntilIdle();
 		}
 
 		public static void Dialog(string button)
 		{
+			RunUntilIdle();
 			if (TopDialog == null || !TopDialog.Press(button))
 				throw new InvalidOperationException("No dialog button '" + button + "'");
 			RunUntilIdle();
@@ -450,6 +468,7 @@ namespace AndroidHost
 		/// <summary>Chooses an options-menu item of the top activity; "home" is the action bar's home button.</summary>
 		public static void Menu(string itemIdName)
 		{
+			RunUntilIdle();
 			var id = itemIdName == "home" ? Android.Resource.Id.Home : Layouts.Id(itemIdName);
 			var item = Top.OptionsMenu?.FindItem(id) ?? new MenuItem(id, itemIdName, null);
 			Top.OnOptionsItemSelected(item);
@@ -458,6 +477,7 @@ namespace AndroidHost
 
 		public static void Back()
 		{
+			RunUntilIdle();
 			var dialog = TopDialog;
 			if (dialog != null && dialog.Cancelable)
 				dialog.Dismiss();

@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
 using AndroidHost;
 using Galratec.Core.Helpers;
 using Galratec.Core.Models;
 using Galratec.Core.ViewModels;
+using Parse;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -42,9 +44,44 @@ namespace Galratec.AndroidApp.Tests
 			File.Delete(dataFile);
 		}
 
+		/// <summary>A 1x1 PNG picture.</summary>
+		protected static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg==");
+
 		protected static T Get<T>() where T : class => ServiceContainer.Resolve<T>();
 
 		protected static string Text(string id) => Phone.Find<Android.Widget.TextView>(id).Text;
+
+		/// <summary>Lets the app run until the condition holds, for what waits on a timer (10 s at most).</summary>
+		protected static void WaitFor(Func<bool> condition)
+		{
+			for (var waited = 0; !condition() && waited < 10000; waited += 100)
+				System.Threading.Thread.Sleep(100);
+			Assert.True(condition());
+		}
+
+		protected static string[] Texts(string id) => Phone.FindAll(id).OfType<Android.Widget.TextView>().Select(v => v.Text).ToArray();
+
+		/// <summary>Saves an open spec of the current user's in the backend.</summary>
+		protected static Spec SaveSpec(string title, double points = 0, int minutesAgo = 0, bool hidden = false, double lat = 40.01, double lon = -74)
+		{
+			var specs = Get<SpecViewModel>();
+			specs.Spec = new Spec {
+				Title = title, CreatedBy = UserViewModel.Current.User, GeoPoint = new ParseGeoPoint(lat, lon), Points = points, Hidden = hidden,
+				LastEventAt = DateTime.UtcNow.AddMinutes(-minutesAgo)
+			};
+			specs.SaveNewSpec().GetAwaiter().GetResult();
+			return specs.Spec;
+		}
+
+		/// <summary>Answers the spec with a photo and accepts the answer, which closes the spec.</summary>
+		protected static Submittal AnswerAndAccept(Spec spec, string notes)
+		{
+			var submittals = Get<SubmittalViewModel>();
+			submittals.Submittal = new Submittal { CreatedBy = UserViewModel.Current.User, Spec = spec, Notes = notes, Image = new ParseFile("a.png", Png) };
+			submittals.SaveNewSubmittal().GetAwaiter().GetResult();
+			submittals.Accept().GetAwaiter().GetResult();
+			return submittals.Submittal;
+		}
 
 		/// <summary>Signs a user up in the backend; the user is then the current one.</summary>
 		protected static User SignUp(string name, string password = "secret1")
