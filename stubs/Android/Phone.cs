@@ -340,6 +340,8 @@ namespace AndroidHost
 			if (Top == null)
 				return "(the app is closed)\n";
 			text.AppendLine("== " + Top.GetType().Name + ": " + Top.Title);
+			if (Top.ActionBar.Tabs.Count > 0)
+				text.AppendLine("  tabs: " + string.Join(" ", Top.ActionBar.Tabs.Select(t => t == Top.ActionBar.Selected ? "[" + t.Text + "]" : t.Text)));
 			Describe(Top.Content, text, 1);
 			foreach (var dialog in dialogs)
 				text.AppendLine(dialog.Describe());
@@ -472,6 +474,14 @@ namespace AndroidHost
 			var id = itemIdName == "home" ? Android.Resource.Id.Home : Layouts.Id(itemIdName);
 			var item = Top.OptionsMenu?.FindItem(id) ?? new MenuItem(id, itemIdName, null);
 			Top.OnOptionsItemSelected(item);
+			RunUntilIdle();
+		}
+
+		/// <summary>Selects the action bar's tab with this text.</summary>
+		public static void Tab(string text)
+		{
+			RunUntilIdle();
+			Top.ActionBar.Select(Top.ActionBar.Tabs.First(t => t.Text == text));
 			RunUntilIdle();
 		}
 

@@ -104,6 +104,8 @@ namespace Android.Widget
 
 		public override bool PerformClick()
 		{
+			if (!Enabled)
+				return false;
 			Checked = !Checked;
 			base.PerformClick();
 			return true;

@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using AndroidHost;
 
-var help = "commands: screen | tap ID [N] | type ID TEXT | check ID | row LISTID N | scroll LISTID N | dialog BUTTON | menu ITEMID | back"
+var help = "commands: screen | tap ID [N] | type ID TEXT | check ID | row LISTID N | scroll LISTID N | dialog BUTTON | menu ITEMID | tab TEXT | back"
 	+ " | push KEY=VALUE... | notification N | quit";
 
 void Report()
@@ -34,6 +34,7 @@ while ((line = Console.ReadLine()) != null) {
 		case "scroll": Phone.Scroll(words[1], int.Parse(words[2])); break;
 		case "dialog": Phone.Dialog(string.Join(' ', words.Skip(1))); break;
 		case "menu": Phone.Menu(words[1]); break;
+		case "tab": Phone.Tab(string.Join(' ', words.Skip(1))); break;
 		case "back": Phone.Back(); break;
 		case "push": Phone.Push(words.Skip(1).Select(w => w.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : "")); break;
 		case "notification": Phone.OpenNotification(int.Parse(words[1])); break;
