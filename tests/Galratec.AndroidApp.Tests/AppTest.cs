@@ -83,6 +83,15 @@ namespace Galratec.AndroidApp.Tests
 			return submittals.Submittal;
 		}
 
+		/// <summary>Saves a post of the current user's in the backend.</summary>
+		protected static Post SavePost(string text, double lat = 40.01, double lon = -74, int voteCount = 0)
+		{
+			var posts = Get<PostViewModel>();
+			posts.Post = new Post { Text = text, CreatedBy = UserViewModel.Current.User, GeoPoint = new ParseGeoPoint(lat, lon), VoteCount = voteCount };
+			posts.SavePost().GetAwaiter().GetResult();
+			return posts.Post;
+		}
+
 		/// <summary>Signs a user up in the backend; the user is then the current one.</summary>
 		protected static User SignUp(string name, string password = "secret1")
 		{
