@@ -167,7 +167,7 @@ namespace Android.Gms.Maps
 
 		internal string Describe() =>
 			(Camera == null ? "camera unset" : $"camera {Camera.Target} zoom {Camera.Zoom}")
-			+ string.Concat(Markers.Select((m, i) => $"\n marker {i}: {m.Position} {m.Title}".TrimEnd()));
+			+ string.Concat(Markers.Select((m, i) => $"\n marker {i}: {m.Position} {m.Title} icon {AndroidHost.Layouts.ResourceName(m.Icon)}"));
 
 		public class MapClickEventArgs : EventArgs
 		{
@@ -244,7 +244,9 @@ namespace Android.Gms.Maps.Model
 			Id = "m" + count++;
 			Position = options.Position;
 			Title = options.Title;
+			Icon = options.Icon?.ResourceId ?? 0;
 		}
+		internal int Icon { get; }
 		public string Id { get; }
 		public LatLng Position { get; set; }
 		public string Title { get; set; }
