@@ -62,7 +62,7 @@ namespace Galratec.AndroidApp
         public static OAuth2Authenticator SetupFacebookAuthenticator()
         {
             var authenticator = new OAuth2Authenticator(
-                clientId: "YOUR_FACEBOOK_APP_ID",
+                clientId: Constants.FacebookAppId,
                 scope: FB_PERMISSION_STRING,
                 authorizeUrl: new Uri(FB_OAUTH_URLSTRING),
                 redirectUrl: new Uri(FB_LOGIN_SUCCESS_URLSTRING),

@@ -40,7 +40,8 @@ namespace Galratec.AndroidApp.Tests
 		public void Dispose()
 		{
 			Environment.SetEnvironmentVariable("PARSE_STANDIN_DATA", null);
-			Environment.SetEnvironmentVariable("ANDROID_LOCATION", null);
+			foreach (var setting in new[] { "ANDROID_LOCATION", "FACEBOOK_ACCOUNT", "TWITTER_ACCOUNT" })
+				Environment.SetEnvironmentVariable(setting, null);
 			File.Delete(dataFile);
 		}
 
@@ -54,8 +55,10 @@ namespace Galratec.AndroidApp.Tests
 		/// <summary>Lets the app run until the condition holds, for what waits on a timer (10 s at most).</summary>
 		protected static void WaitFor(Func<bool> condition)
 		{
-			for (var waited = 0; !condition() && waited < 10000; waited += 100)
+			for (var waited = 0; !condition() && waited < 10000; waited += 100) {
 				System.Threading.Thread.Sleep(100);
+				Phone.RunUntilIdle();
+			}
 			Assert.True(condition());
 		}
 
