@@ -73,7 +73,7 @@ namespace Android.Gms.Location
 		public LocationRequest SetInterval(long millis) => this;
 	}
 
-	/// <summary>Connects on the UI thread after Connect; its last location is the device's (ANDROID_LOCATION).</summary>
+	/// <summary>Connects at once; its last location is the device's (ANDROID_LOCATION).</summary>
 	public class LocationClient : Java.Lang.Object
 	{
 		readonly IGooglePlayServicesClientConnectionCallbacks callbacks;
@@ -86,12 +86,13 @@ namespace Android.Gms.Location
 		public bool IsConnected { get; private set; }
 		public Android.Locations.Location LastLocation => IsConnected ? Android.Locations.Location.FromSetting() : null;
 
-		public void Connect() => AndroidHost.Phone.Post(() => {
+		public void Connect()
+		{
 			if (IsConnected)
 				return;
 			IsConnected = true;
 			callbacks.OnConnected(null);
-		}, 0);
+		}
 
 		public void Disconnect() => IsConnected = false;
 

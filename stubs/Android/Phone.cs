@@ -24,17 +24,25 @@ namespace AndroidHost
 		const int BusySettleMilliseconds = 250;
 		const long MaxDelayAdvance = 10000;
 
-		static readonly ConcurrentQueue<Action> queue = new ConcurrentQueue<Action>();
+		static readonly ConcurrentQueue<(UiContext run, Action action)> queue = new ConcurrentQueue<(UiContext, Action)>();
 		static readonly SemaphoreSlim signal = new SemaphoreSlim(0);
-		static readonly List<(long at, long seq, Action action)> delayed = new List<(long, long, Action)>();
+		static readonly List<(long at, long seq, UiContext run, Action action)> delayed = new List<(long, long, UiContext, Action)>();
 		static readonly List<Activity> stack = new List<Activity>();
 		static readonly List<Dialog> dialogs = new List<Dialog>();
 		static readonly HashSet<Activity> resumed = new HashSet<Activity>();
 		static readonly Dictionary<string, PreferenceFile> preferences = new Dictionary<string, PreferenceFile>();
-		static readonly UiContext context = new UiContext();
+		/// <summary>The UI thread's context of this run; work posted by an earlier run is dropped.</summary>
+		static UiContext context = new UiContext();
 		static Thread uiThread;
 		static long sequence;
 		static int reported;
+
+		static Phone()
+		{
+			// The app blocks pool threads on events that its UI thread sets; enough threads keep it going.
+			ThreadPool.GetMinThreads(out var workers, out var ports);
+			ThreadPool.SetMinThreads(Math.Max(workers, 32), ports);
+		}
 
 		public static long Now { get; private set; }
 		public static Application Application { get; private set; }
@@ -67,6 +75,7 @@ namespace AndroidHost
 			Xamarin.Auth.AccountStore.saved.Clear();
 			Xamarin.Facebook.Session.ActiveSession = null;
 			while (queue.TryDequeue(out _)) { }
+			context = new UiContext();
 			reported = 0;
 			Now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 			(PackageName, VersionName) = Layouts.Load(app);
@@ -81,13 +90,15 @@ namespace AndroidHost
 			RunUntilIdle();
 		}
 
-		internal static void Post(Action action, long delayMillis)
+		internal static void Post(Action action, long delayMillis) => Post(context, action, delayMillis);
+
+		static void Post(UiContext run, Action action, long delayMillis)
 		{
 			if (delayMillis <= 0)
-				queue.Enqueue(action);
+				queue.Enqueue((run, action));
 			else
 				lock (delayed)
-					delayed.Add((Now + delayMillis, Interlocked.Increment(ref sequence), action));
+					delayed.Add((Now + delayMillis, Interlocked.Increment(ref sequence), run, action));
 			signal.Release();
 		}
 
@@ -104,18 +115,20 @@ namespace AndroidHost
 		{
 			var previous = SynchronizationContext.Current;
 			uiThread = Thread.CurrentThread;
-			SynchronizationContext.SetSynchronizationContext(context);
+			var run = context;
+			SynchronizationContext.SetSynchronizationContext(run);
 			var limit = Now + MaxDelayAdvance;
 			try {
 				while (true) {
-					if (queue.TryDequeue(out var action)) {
-						action();
+					if (queue.TryDequeue(out var work)) {
+						if (work.run == run)
+							work.action();
 						continue;
 					}
 					// Work still running (a download, say) is given longer to come back.
-					if (signal.Wait(context.Running > 0 ? BusySettleMilliseconds : SettleMilliseconds))
+					if (signal.Wait(run.Running > 0 ? BusySettleMilliseconds : SettleMilliseconds))
 						continue;
-					(long at, long seq, Action action) next;
+					(long at, long seq, UiContext run, Action action) next;
 					lock (delayed) {
 						if (delayed.Count == 0 || delayed.Min(d => d.at) > limit)
 							break;
@@ -123,7 +136,8 @@ namespace AndroidHost
 						delayed.Remove(next);
 					}
 					Now = Math.Max(Now, next.at);
-					next.action();
+					if (next.run == run)
+						next.action();
 				}
 			} finally {
 				SynchronizationContext.SetSynchronizationContext(previous);
@@ -134,7 +148,7 @@ namespace AndroidHost
 		class UiContext : SynchronizationContext
 		{
 			internal int Running;
-			public override void Post(SendOrPostCallback d, object state) => Phone.Post(() => d(state), 0);
+			public override void Post(SendOrPostCallback d, object state) => Phone.Post(this, () => d(state), 0);
 			public override void Send(SendOrPostCallback d, object state) => d(state);
 			public override void OperationStarted() => Interlocked.Increment(ref Running);
 			public override void OperationCompleted() => Interlocked.Decrement(ref Running);
