@@ -31,6 +31,9 @@ namespace Galratec.AndroidApp
 			var view = inflater.Inflate (Resource.Layout.PostSpecLayout, container, false);
 			_imagePreview = view.FindViewById<ImageView> (Resource.Id.imagePreview);
 			_textNotes = view.FindViewById<EditText> (Resource.Id.textNotes);
+			var countdown = new CharacterCountdownDisplay (view.FindViewById<TextView> (Resource.Id.textCharactersLeft), Activity.Resources.GetInteger (Resource.Integer.PostSpec_CompletionTextMaxLength));
+			countdown.DisplayMax ();
+			_textNotes.AddTextChangedListener (countdown);
 			_textLocation = view.FindViewById<TextView> (Resource.Id.textLocationSelect);
 			_textLocation.Click += (sender, e) => Host.SelectLocation ();
 			view.FindViewById<Button> (Resource.Id.buttonTakePhoto).Click += (sender, e) => Host.TakePhoto ();

@@ -179,6 +179,7 @@ namespace Xamarin.Facebook
 	public class Session : Java.Lang.Object
 	{
 		readonly List<string> permissions = new List<string>();
+		int requestCode = -1;
 
 		public Session(Context context) { }
 
@@ -208,8 +209,15 @@ namespace Xamarin.Facebook
 		}
 
 		public void OpenForPublish(OpenRequest request) => Open(request.Callback, request.Permissions);
-		public void RequestNewPublishPermissions(NewPermissionsRequest request) => Open(request.Callback, request.Permissions);
-		public bool OnActivityResult(Activity activity, int requestCode, int resultCode, Intent data) => true;
+
+		public void RequestNewPublishPermissions(NewPermissionsRequest request)
+		{
+			requestCode = request.RequestCode;
+			Open(request.Callback, request.Permissions);
+		}
+
+		/// <summary>True when the result is the session's own (its permissions request).</summary>
+		public bool OnActivityResult(Activity activity, int requestCode, int resultCode, Intent data) => requestCode == this.requestCode;
 		public void CloseAndClearTokenInformation()
 		{
 			State = SessionState.Closed;
@@ -236,7 +244,8 @@ namespace Xamarin.Facebook
 			internal readonly string[] Permissions;
 			public NewPermissionsRequest(Activity activity, string[] permissions) { Permissions = permissions; }
 			public NewPermissionsRequest SetCallback(IStatusCallback callback) { Callback = callback; return this; }
-			public NewPermissionsRequest SetRequestCode(int requestCode) => this;
+			internal int RequestCode = -1;
+			public NewPermissionsRequest SetRequestCode(int requestCode) { RequestCode = requestCode; return this; }
 		}
 	}
 
