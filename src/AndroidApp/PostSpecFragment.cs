@@ -15,16 +15,11 @@ namespace Galratec.AndroidApp
 	/// The "Post" tab: a photo with notes at the create screen's location, answering the spec the
 	/// screen was opened for, or else posted as a spec of its own.
 	/// </summary>
-	public class PostSpecFragment : Fragment
+	public class PostSpecFragment : CreateTabFragment
 	{
 		private ImageView _imagePreview;
 		private EditText _textNotes;
-		private TextView _textLocation;
 		private byte[] _jpegBytes;
-
-		private CombinedCreateRequestPostSpecActivity Host {
-			get { return (CombinedCreateRequestPostSpecActivity)Activity; }
-		}
 
 		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
@@ -34,21 +29,10 @@ namespace Galratec.AndroidApp
 			var countdown = new CharacterCountdownDisplay (view.FindViewById<TextView> (Resource.Id.textCharactersLeft), Activity.Resources.GetInteger (Resource.Integer.PostSpec_CompletionTextMaxLength));
 			countdown.DisplayMax ();
 			_textNotes.AddTextChangedListener (countdown);
-			_textLocation = view.FindViewById<TextView> (Resource.Id.textLocationSelect);
-			_textLocation.Click += (sender, e) => Host.SelectLocation ();
 			view.FindViewById<Button> (Resource.Id.buttonTakePhoto).Click += (sender, e) => Host.TakePhoto ();
 			view.FindViewById<Button> (Resource.Id.buttonPost).Click += Post;
-			Refresh ();
+			SetupLocation (view);
 			return view;
-		}
-
-		/// <summary>
-		/// Shows the create screen's current location.
-		/// </summary>
-		public void Refresh ()
-		{
-			if (_textLocation != null)
-				_textLocation.Text = Host.LocationName ?? Host.Address;
 		}
 
 		/// <summary>
@@ -66,15 +50,8 @@ namespace Galratec.AndroidApp
 			try {
 				var user = UserViewModel.Current.User;
 				var specViewModel = ServiceContainer.Resolve<SpecViewModel> ();
-				var spec = Host.IsFromSpec ? specViewModel.Spec : new Spec {
-					Title = string.IsNullOrWhiteSpace (_textNotes.Text) ? Constants.RequestDefaultQuestion : _textNotes.Text,
-					CreatedBy = user,
-					LocationId = Host.LocationId,
-					LocationName = Host.LocationName,
-					LocationTypes = Host.LocationTypes,
-					Address = Host.Address,
-					GeoPoint = Host.GeoPoint
-				};
+				var spec = Host.IsFromSpec ? specViewModel.Spec
+					: NewSpecHere (string.IsNullOrWhiteSpace (_textNotes.Text) ? Constants.RequestDefaultQuestion : _textNotes.Text);
 
 				var submittalViewModel = ServiceContainer.Resolve<SubmittalViewModel> ();
 				submittalViewModel.Submittal = new Submittal {
