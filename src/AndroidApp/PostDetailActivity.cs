@@ -81,6 +81,7 @@ namespace Galratec.AndroidApp
 				
 				FindViewById<ImageButton> (Resource.Id.buttonCreatePost).SetCreatePostClickHandler ();
 				FindViewById<LinearLayout> (Resource.Id.layoutUpvote).Touch += DoVoteAndManageState;
+				FindViewById<LinearLayout> (Resource.Id.layoutShare).Touch += OnShareTouch;
 			} catch (Exception ex) {
 				ErrorHelper.DisplayAndLogException(this, "Error showing post", ex);
 			}

@@ -64,6 +64,16 @@ namespace Galratec.AndroidApp.Tests
 		}
 
 		[Fact]
+		public void SharingAPostOffersItsTextAndPage()
+		{
+			OpenBobsPost();
+			Phone.Tap("layoutShare");
+			var chooser = Phone.Intents[Phone.Intents.Count - 1];
+			var shared = (Android.Content.Intent)chooser.Extras.Get(Android.Content.Intent.ExtraIntent);
+			Assert.Equal("Busy market\nhttp://spark-posts.example/posts/" + post.ObjectId + "/Busy-market", shared.GetStringExtra(Android.Content.Intent.ExtraText));
+		}
+
+		[Fact]
 		public void ThePostsMapHasOneMarkerAtThePost()
 		{
 			OpenBobsPost();
