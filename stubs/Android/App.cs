@@ -140,7 +140,6 @@ namespace Android.App
 
 		public void RunOnUiThread(Action action) => AndroidHost.Phone.RunOnUiThread(action);
 		public void OverridePendingTransition(int enterAnim, int exitAnim) { }
-		public void InvalidateOptionsMenu() { }
 	}
 
 	/// <summary>The action bar: kept, not drawn; tabs select their fragments.</summary>
@@ -186,7 +185,6 @@ namespace Android.App
 			public string Text { get; private set; }
 			public int Position => bar.Tabs.IndexOf(this);
 			public Tab SetText(string text) { Text = text; return this; }
-			public Tab SetIcon(int resId) => this;
 			public event EventHandler<TabEventArgs> TabSelected;
 			public event EventHandler<TabEventArgs> TabUnselected;
 			internal void OnSelected(FragmentTransaction t) => TabSelected?.Invoke(this, new TabEventArgs(t));
@@ -218,7 +216,6 @@ namespace Android.App
 		public FragmentTransaction Replace(int containerViewId, Fragment fragment) { Do(containerViewId, fragment, true); return this; }
 		public FragmentTransaction Add(int containerViewId, Fragment fragment) { Do(containerViewId, fragment, false); return this; }
 		public FragmentTransaction Remove(Fragment fragment) { Undo(fragment); return this; }
-		public FragmentTransaction AddToBackStack(string name) => this;
 	}
 
 	public class DialogFragment : Fragment

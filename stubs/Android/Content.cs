@@ -176,7 +176,6 @@ namespace Android.Content.Res
 
 		public string GetString(int id) => Value(id, "string");
 		public int GetInteger(int id) => int.Parse(Value(id, "integer"));
-		public int GetColor(int id) => Android.Graphics.Color.ParseColor(Value(id, "color")).ToArgb();
 		public int GetDimensionPixelSize(int id) => 0;
 		public int GetIdentifier(string name, string defType, string defPackage) => 0;
 		public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();

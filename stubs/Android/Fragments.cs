@@ -13,7 +13,6 @@ namespace AndroidHost
 		internal Activity HostActivity;
 		internal int ContainerId;
 		public View View { get; internal set; }
-		public bool IsAdded => HostActivity != null;
 		public virtual void OnCreate(Bundle savedInstanceState) { }
 		public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
 		public virtual void OnResume() { }

@@ -14,7 +14,6 @@ namespace Android.Gms.Common
 	public class ConnectionResult : Java.Lang.Object
 	{
 		public const int Success = 0;
-		public const int ServiceMissing = 1;
 		public ConnectionResult(int errorCode) { ErrorCode = errorCode; }
 		public int ErrorCode { get; }
 	}
@@ -156,7 +155,6 @@ namespace Android.Gms.Maps
 		}
 
 		public void AnimateCamera(CameraUpdate update) => Camera = update;
-		public void MoveCamera(CameraUpdate update) => Camera = update;
 
 		internal void Click() => MapClick?.Invoke(this, new MapClickEventArgs(Camera?.Target));
 
@@ -252,7 +250,6 @@ namespace Android.Gms.Maps.Model
 		public LatLng Position { get; set; }
 		public string Title { get; set; }
 		public void Remove() { }
-		public void ShowInfoWindow() { }
 	}
 }
 

@@ -218,8 +218,6 @@ namespace Android.Hardware
 
 namespace Android.Preferences
 {
-	public static class PreferenceManager
-	{
-		public static ISharedPreferences GetDefaultSharedPreferences(Context context) => AndroidHost.Phone.Preferences(context.PackageName + "_preferences");
-	}
+	// The app imports the namespace and names nothing of it (its own PreferenceManager is used).
+	public static class PreferenceManager { }
 }

@@ -437,13 +437,6 @@ namespace AndroidHost
 			RunUntilIdle();
 		}
 
-		public static void Key(string idName, Keycode code)
-		{
-			RunUntilIdle();
-			Find<View>(idName).PerformKey(code);
-			RunUntilIdle();
-		}
-
 		public static void Check(string idName)
 		{
 			RunUntilIdle();

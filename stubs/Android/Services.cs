@@ -29,7 +29,6 @@ namespace Xamarin.Media
 	public class MediaPicker
 	{
 		public MediaPicker(Context context) { }
-		public bool IsCameraAvailable => true;
 		public Intent GetTakePhotoUI(StoreCameraMediaOptions options) =>
 			new Intent(null, typeof(MediaPickerActivity)).PutExtra("name", options?.Name ?? "photo.jpg");
 		public Intent GetPickPhotoUI() => new Intent(null, typeof(MediaPickerActivity)).PutExtra("name", "picked.png");

@@ -149,7 +149,6 @@ namespace Android.Support.V4.Widget
 		public void SetDrawerShadow(int shadowDrawable, int gravity) { }
 		public void CloseDrawer(Views.View drawerView) => IsOpen = false;
 		public void CloseDrawer(int gravity) => IsOpen = false;
-		public void OpenDrawer(Views.View drawerView) => IsOpen = true;
 	}
 
 	/// <summary>Pull-to-refresh: the host's "tap" on it pulls.</summary>

@@ -84,16 +84,6 @@ namespace Android.Views
 			return true;
 		}
 
-		internal bool PerformKey(Keycode code)
-		{
-			if (KeyPress == null)
-				return false;
-			KeyPress(this, new KeyEventArgs(false, code, new KeyEvent(code)));
-			return true;
-		}
-
-		internal bool HasClickHandler => Click != null || Touch != null;
-
 		public View FindViewById(int id) => FindViewById<View>(id);
 
 		public T FindViewById<T>(int id) where T : View
@@ -203,7 +193,6 @@ namespace Android.Views
 		public class LayoutParams : Java.Lang.Object
 		{
 			public const int MatchParent = -1;
-			public const int WrapContent = -2;
 			public LayoutParams(int width, int height) { Width = width; Height = height; }
 			public int Width { get; set; }
 			public int Height { get; set; }
@@ -318,7 +307,6 @@ namespace Android.Views.Animations
 {
 	public class Animation : Java.Lang.Object
 	{
-		public const int Infinite = -1;
 		public long Duration { get; set; }
 		public int RepeatCount { get; set; }
 		public IInterpolator Interpolator { get; set; }

@@ -220,7 +220,6 @@ namespace Android.Widget
 		public abstract View GetView(int position, View convertView, ViewGroup parent);
 		public virtual int ViewTypeCount => 1;
 		public virtual int GetItemViewType(int position) => 0;
-		public virtual bool HasStableIds => false;
 		public void NotifyDataSetChanged() => DataSetChanged?.Invoke(this, EventArgs.Empty);
 	}
 

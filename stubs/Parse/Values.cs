@@ -26,7 +26,6 @@ namespace Parse
 		const double EarthMeanRadiusKilometers = 6371.0, EarthMeanRadiusMiles = 3958.8;
 		public ParseGeoDistance(double radians) { Radians = radians; }
 		public double Radians { get; }
-		public double Miles => Radians * EarthMeanRadiusMiles;
 		public double Kilometers => Radians * EarthMeanRadiusKilometers;
 		public static ParseGeoDistance FromMiles(double miles) => new ParseGeoDistance(miles / EarthMeanRadiusMiles);
 		public static ParseGeoDistance FromKilometers(double km) => new ParseGeoDistance(km / EarthMeanRadiusKilometers);
