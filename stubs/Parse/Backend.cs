@@ -47,6 +47,8 @@ namespace Parse
 				files = new Dictionary<string, byte[]>();
 				ParseUser.CurrentUser = null;
 				dataPath = Environment.GetEnvironmentVariable("PARSE_STANDIN_DATA");
+				if (Environment.GetEnvironmentVariable("PARSE_FILES_PORT") != null)
+					StartFileServer();
 				if (string.IsNullOrEmpty(dataPath) || !File.Exists(dataPath))
 					return;
 				JObject root;
@@ -387,15 +389,21 @@ namespace Parse
 		internal static Uri FileUrl(string name)
 		{
 			lock (Sync) {
-				if (listener == null) {
-					port = int.TryParse(Environment.GetEnvironmentVariable("PARSE_FILES_PORT"), out var p) ? p : FreePort();
-					listener = new HttpListener();
-					listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-					listener.Start();
-					listener.BeginGetContext(Serve, null);
-				}
+				StartFileServer();
 				return new Uri("http://127.0.0.1:" + port + "/files/" + applicationId + "/" + Uri.EscapeDataString(name));
 			}
+		}
+
+		/// <summary>Starts the file server once: on PARSE_FILES_PORT, else on a free port.</summary>
+		static void StartFileServer()
+		{
+			if (listener != null)
+				return;
+			port = int.TryParse(Environment.GetEnvironmentVariable("PARSE_FILES_PORT"), out var p) ? p : FreePort();
+			listener = new HttpListener();
+			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			listener.Start();
+			listener.BeginGetContext(Serve, null);
 		}
 
 		static int FreePort()

@@ -41,16 +41,24 @@ namespace Parse
 		/// <summary>Records a request the backend carries out by mail or indexing, with what it is about and who asked.</summary>
 		static string Record(string className, string key, JObject target, string userId = null)
 		{
-			var id = Guid.NewGuid().ToString("N").Substring(0, 10);
-			Backend.Table(className)[id] = new JObject {
-				["objectId"] = id, ["createdAt"] = Backend.Encode(DateTime.UtcNow),
-				[key] = (string)target["objectId"], ["userId"] = userId
-			};
+			Insert(className, new JObject { [key] = (string)target["objectId"], ["userId"] = userId });
 			Backend.Persist();
 			return "ok";
 		}
 
-		/// <summary>Sets the submittal's status; accepting also closes its spec and records the winner there.</summary>
+		static void Insert(string className, JObject fields)
+		{
+			var id = Guid.NewGuid().ToString("N").Substring(0, 10);
+			fields["objectId"] = id;
+			fields["createdAt"] = Backend.Encode(DateTime.UtcNow);
+			Backend.Table(className)[id] = fields;
+		}
+
+		/// <summary>The stored object a pointer points to, or null.</summary>
+		static JObject Target(string className, JToken pointer) =>
+			pointer is JObject p && Backend.Table(className).TryGetValue((string)p["objectId"], out var target) ? target : null;
+
+		/// <summary>Sets the submittal's status; accepting also closes its spec and records the winner and the time there.</summary>
 		static ParseObject SetSubmittalStatus(IDictionary<string, object> parameters, string status)
 		{
 			var submittal = Stored("Submittal", (string)Parameter(parameters, "id"));
@@ -63,6 +71,7 @@ namespace Parse
 				spec["acceptedSubmittal"] = Backend.Pointer("Submittal", (string)submittal["objectId"]);
 				spec["acceptedUser"] = submittal["createdBy"]?.DeepClone();
 				spec["updatedAt"] = now.DeepClone();
+				spec["lastEventAt"] = now.DeepClone();
 			}
 			Backend.Persist();
 			return Backend.Decode("Submittal", submittal, new[] { "spec" });
@@ -120,10 +129,14 @@ namespace Parse
 			};
 		}
 
-		/// <summary>The backend's triggers: a vote counts on what it is for, a comment on its post; a new
-		/// submittal's picture also serves as its medium image and thumbnail (this backend does not resize).</summary>
+		/// <summary>The backend's triggers: a new spec's last event is its creation; a vote counts on what it is
+		/// for and in the points of its spec (or its submittal's spec), a comment on its post; a vote or comment
+		/// on a post goes into the History; a new submittal's picture also serves as its medium image and
+		/// thumbnail (this backend does not resize).</summary>
 		internal static void AfterChange(string className, JObject stored, int delta)
 		{
+			if (className == "Spec" && delta > 0 && stored["lastEventAt"]?.Type is null or JTokenType.Null)
+				stored["lastEventAt"] = stored["createdAt"].DeepClone();
 			if (className == "Submittal" && delta > 0 && stored["image"] is JObject image) {
 				stored["mediumImage"] = stored["mediumImage"] ?? image.DeepClone();
 				stored["thumbnail"] = stored["thumbnail"] ?? image.DeepClone();
@@ -132,9 +145,17 @@ namespace Parse
 				: className == "Comment" ? new[] { ("post", "Post") } : new (string, string)[0];
 			var counter = className == "Vote" ? "voteCount" : "commentCount";
 			foreach (var (key, targetClass) in targets) {
-				if (stored[key] is JObject pointer && Backend.Table(targetClass).TryGetValue((string)pointer["objectId"], out var target))
+				if (Target(targetClass, stored[key]) is JObject target)
 					target[counter] = ((long?)target[counter] ?? 0) + delta;
 			}
+			if (className == "Vote" && Target("Spec", stored["spec"] ?? Target("Submittal", stored["submittal"])?["spec"]) is JObject spec)
+				spec["points"] = ((double?)spec["points"] ?? 0) + delta;
+			if (targets.Length > 0 && delta > 0 && Target("Post", stored["post"]) is JObject post)
+				Insert("History", new JObject {
+					["actionType"] = className == "Vote" ? "vote" : "comment", ["initiator"] = stored["createdBy"]?.DeepClone(),
+					["affectedUser"] = post["createdBy"]?.DeepClone(), ["post"] = stored["post"].DeepClone(),
+					["comment"] = className == "Comment" ? Backend.Pointer("Comment", (string)stored["objectId"]) : null
+				});
 		}
 	}
 }

@@ -57,7 +57,7 @@ namespace Parse
 			With(q => { q.near = (key, point); q.filters.Add(() => o => Backend.GeoPointOf(o[key]) != null); });
 
 		public ParseQuery<T> WhereWithinDistance(string key, ParseGeoPoint point, ParseGeoDistance maxDistance) =>
-			Filter(o => Backend.GeoPointOf(o[key]) is ParseGeoPoint p && point.DistanceTo(p).Radians <= maxDistance.Radians);
+			WhereNear(key, point).Filter(o => Backend.GeoPointOf(o[key]) is ParseGeoPoint p && point.DistanceTo(p).Radians <= maxDistance.Radians);
 
 		public ParseQuery<T> WhereWithinGeoBox(string key, ParseGeoPoint southwest, ParseGeoPoint northeast) =>
 			Filter(o => Backend.GeoPointOf(o[key]) is ParseGeoPoint p

@@ -65,12 +65,11 @@ namespace Galratec.AndroidApp.Tests
 		protected static string[] Texts(string id) => Phone.FindAll(id).OfType<Android.Widget.TextView>().Select(v => v.Text).ToArray();
 
 		/// <summary>Saves an open spec of the current user's in the backend.</summary>
-		protected static Spec SaveSpec(string title, double points = 0, int minutesAgo = 0, bool hidden = false, double lat = 40.01, double lon = -74)
+		protected static Spec SaveSpec(string title, double points = 0, bool hidden = false, double lat = 40.01, double lon = -74)
 		{
 			var specs = Get<SpecViewModel>();
 			specs.Spec = new Spec {
-				Title = title, CreatedBy = UserViewModel.Current.User, GeoPoint = new ParseGeoPoint(lat, lon), Points = points, Hidden = hidden,
-				LastEventAt = DateTime.UtcNow.AddMinutes(-minutesAgo)
+				Title = title, CreatedBy = UserViewModel.Current.User, GeoPoint = new ParseGeoPoint(lat, lon), Points = points, Hidden = hidden
 			};
 			specs.SaveNewSpec().GetAwaiter().GetResult();
 			return specs.Spec;

@@ -12,10 +12,10 @@ namespace Galratec.AndroidApp.Tests
 		public void TheSignedInUserLandsOnTheFeedWithItsTwoOrders()
 		{
 			SignUp("ann");
-			SaveSpec("Market", points: 5, minutesAgo: 10);
-			SaveSpec("Museum", points: 9, minutesAgo: 30);
+			SaveSpec("Museum", points: 9);
+			SaveSpec("Pier", points: 1);
 			SaveSpec("Secret", points: 99, hidden: true);
-			SaveSpec("Pier", points: 1, minutesAgo: 20);
+			SaveSpec("Market", points: 5);
 			Start();
 
 			Assert.IsType<FeedActivity>(Phone.Top);
@@ -23,6 +23,20 @@ namespace Galratec.AndroidApp.Tests
 			Phone.Row("viewPager", 1);
 			Assert.Contains("page 2/2 Newest", Phone.Screen());
 			Assert.Equal(new[] { "Market", "Pier", "Museum" }, Texts("textTitle"));
+		}
+
+		[Fact]
+		public void AVoteRaisesASpecOnTrending()
+		{
+			SignUp("ann");
+			SaveSpec("Market");
+			SaveSpec("Museum");
+			Start();
+			Assert.Equal(new[] { "Museum", "Market" }, Texts("textTitle"));
+
+			Phone.Tap("imageButtonVote", 1);
+			Phone.Tap("swipeRefreshList");
+			Assert.Equal(new[] { "Market", "Museum" }, Texts("textTitle"));
 		}
 
 		[Fact]

@@ -84,18 +84,24 @@ namespace Galratec.AndroidApp.Tests
 		[Fact]
 		public void AUsersHomeShowsTheirRecentActivity()
 		{
-			var ann = SignUp("ann");
-			var post = SavePost("Sunny square");
-			new Activity { Initiator = ann, AffectedUser = ann, ActionType = "post", Post = post }.SaveAsync().Wait();
-			var comment = new Comment { CreatedBy = ann, Post = post, Text = "Still sunny" };
-			Get<PostViewModel>().AddComment(comment, post).Wait();
-			new Activity { Initiator = ann, AffectedUser = ann, ActionType = "comment", Post = post, Comment = comment }.SaveAsync().Wait();
+			SignUp("bob");
+			SavePost("Sunny square");
+			SignUp("ann");
 			Start();
+			Phone.Menu("menu_navigation_trending");
+			Phone.Tap("mainImage");
+			Phone.Tap("mainImage");
+			Phone.Tap("mainImage");
+			Phone.Row("listFeed", 0);
+			Phone.Type("textAddComment", "Still sunny");
+			Phone.Tap("buttonAddComment");
+			Phone.Tap("layoutUpvote");
+			Phone.Back();
 
 			Phone.Menu("menu_navigation_profile");
 			Assert.Equal("ann", Text("textUserHandle"));
-			Assert.Equal(new[] { "ann commented", "ann posted a new Spec" }, Texts("textAction"));
-			Assert.Equal(new[] { "Still sunny", "Sunny square" }, Texts("textTitle"));
+			Assert.Equal(new[] { "ann upvoted", "ann commented" }, Texts("textAction"));
+			Assert.Equal(new[] { "Sunny square", "Still sunny" }, Texts("textTitle"));
 		}
 
 		[Fact]

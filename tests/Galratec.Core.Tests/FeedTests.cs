@@ -82,17 +82,17 @@ namespace Galratec.Core.Tests
 			await feed.LoadMyRecentlyCreatedOpenSpecs(ann.ObjectId);
 			Assert.Equal(new[] { "Open" }, Titles(feed));
 			await feed.LoadMyRecentlyClosedSpecs(ann.ObjectId);
-			Assert.Equal(new[] { "Closed", "Answered by Ann" }, Titles(feed));
+			Assert.Equal(new[] { "Answered by Ann", "Closed" }, Titles(feed));
 			await feed.LoadMyRecentVotedSpecs(ann.ObjectId);
 			Assert.Equal(new[] { "Closed", "Open", "Bob's" }, Titles(feed));
 			await feed.LoadMyRecentSpecsAndSubmittals(ann.ObjectId);
-			Assert.Equal(new[] { "Closed", "Open", "Answered by Ann" }, Titles(feed));
+			Assert.Equal(new[] { "Answered by Ann", "Closed", "Open" }, Titles(feed));
 			await feed.LoadMyRecentSubmittals(ann.ObjectId);
 			Assert.Equal(new[] { "Answered by Ann" }, Titles(feed));
 			await feed.LoadMyRecentVotedSubmittals(ann.ObjectId);
 			Assert.Equal(new[] { "Answered by Ann" }, Titles(feed));
 			await feed.LoadMyRecentSpecs(bob.ObjectId);
-			Assert.Equal(new[] { "Bob's", "Answered by Ann" }, Titles(feed));
+			Assert.Equal(new[] { "Answered by Ann", "Bob's" }, Titles(feed));
 		}
 
 		[Fact]
