@@ -88,7 +88,7 @@ namespace Android.Content
 		}
 
 		public override string ToString() =>
-			Component?.Name ?? string.Join(" ", new[] { Action, Data?.ToString(), Type, GetStringExtra(ExtraText) }).Trim();
+			Component?.Name ?? string.Join(" ", new[] { Action, Data?.ToString(), Type, GetStringExtra(ExtraText), extras?.Get(ExtraIntent)?.ToString() }).Trim();
 	}
 
 	public interface ISharedPreferences : IDisposable

@@ -1,6 +1,6 @@
 // Stand-in for the smaller Android namespaces the app uses: text, util, net, locations, provider, media,
 // opengl, hardware, preferences and the framework's own resource ids. The device's location comes from
-// the setting ANDROID_LOCATION ("lat,lon"); the geocoder finds no address; the network is connected.
+// the setting ANDROID_LOCATION ("lat,lon"), its address from ANDROID_ADDRESS; the network is connected.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -165,19 +165,28 @@ namespace Android.Locations
 
 	public class Address : Java.Lang.Object
 	{
-		public string GetAddressLine(int index) => null;
+		internal string Street;
+		public string GetAddressLine(int index) => index == 0 ? Street : null;
 		public string Locality { get; set; }
 		public string AdminArea { get; set; }
 		public string CountryName { get; set; }
 		public string SubLocality { get; set; }
 	}
 
-	/// <summary>The geocoder is present and finds no address.</summary>
+	/// <summary>The geocoder is present and finds the device's address, from the setting ANDROID_ADDRESS
+	/// ("street|locality|admin area|country"); none when it is unset.</summary>
 	public class Geocoder : Java.Lang.Object
 	{
 		public Geocoder(Context context) { }
 		public static bool IsPresent => true;
-		public IList<Address> GetFromLocation(double latitude, double longitude, int maxResults) => new List<Address>();
+
+		public IList<Address> GetFromLocation(double latitude, double longitude, int maxResults)
+		{
+			var parts = Environment.GetEnvironmentVariable("ANDROID_ADDRESS")?.Split('|');
+			return parts == null ? new List<Address>() : new List<Address> { new Address {
+				Street = parts[0], Locality = parts.ElementAtOrDefault(1), AdminArea = parts.ElementAtOrDefault(2), CountryName = parts.ElementAtOrDefault(3)
+			} };
+		}
 	}
 }
 

@@ -433,7 +433,10 @@ namespace AndroidHost
 		public static void Type(string idName, string text)
 		{
 			RunUntilIdle();
-			Find<TextView>(idName).Text = text;
+			var field = Find<TextView>(idName);
+			if (!field.Enabled)
+				throw new InvalidOperationException("TextView '" + idName + "' is disabled");
+			field.Text = text;
 			RunUntilIdle();
 		}
 

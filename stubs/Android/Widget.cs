@@ -209,6 +209,7 @@ namespace Android.Widget
 	public interface IListAdapter
 	{
 		int Count { get; }
+		int GetItemViewType(int position);
 		View GetView(int position, View convertView, ViewGroup parent);
 	}
 
@@ -260,6 +261,9 @@ namespace Android.Widget
 		internal const int VisibleRows = 8;
 		IListAdapter adapter;
 		int first;
+		/// <summary>The rows on screen with their view types: a row view is handed back only for a row of its type.</summary>
+		List<(View view, int type)> rows = new List<(View, int)>();
+		bool refreshing, again;
 
 		public ListView(Context context) : base(context) { }
 		public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -271,6 +275,8 @@ namespace Android.Widget
 					old.DataSetChanged -= Refresh;
 				adapter = value;
 				first = 0;
+				rows.Clear();
+				RemoveAllViews();
 				if (adapter is BaseAdapter added)
 					added.DataSetChanged += Refresh;
 				Refresh(this, EventArgs.Empty);
@@ -281,12 +287,33 @@ namespace Android.Widget
 		public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
 		public void SetItemChecked(int position, bool value) { }
 
+		/// <summary>Shows the rows again; a refresh asked for while rows are being made runs after them.</summary>
 		void Refresh(object sender, EventArgs e)
 		{
-			var old = Children.ToList();
-			RemoveAllViews();
-			for (var i = first; adapter != null && i < adapter.Count && i < first + VisibleRows; i++)
-				AddView(adapter.GetView(i, i - first < old.Count ? old[i - first] : null, this));
+			if (refreshing) {
+				again = true;
+				return;
+			}
+			refreshing = true;
+			try {
+				do {
+					again = false;
+					var scrap = rows;
+					rows = new List<(View, int)>();
+					RemoveAllViews();
+					for (var i = first; adapter != null && i < adapter.Count && i < first + VisibleRows; i++) {
+						var type = adapter.GetItemViewType(i);
+						var reused = scrap.FindIndex(r => r.type == type);
+						var view = adapter.GetView(i, reused < 0 ? null : scrap[reused].view, this);
+						if (reused >= 0)
+							scrap.RemoveAt(reused);
+						rows.Add((view, type));
+						AddView(view);
+					}
+				} while (again);
+			} finally {
+				refreshing = false;
+			}
 		}
 
 		/// <summary>Scrolls so that the row at this position is the first on screen.</summary>

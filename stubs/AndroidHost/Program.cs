@@ -2,6 +2,7 @@
 // be a script. Each command's effects (toasts, intents, notifications, ...) are printed after it.
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using AndroidHost;
 
 var help = "commands: screen | tap ID [N] | type ID TEXT | check ID | row LISTID N | scroll LISTID N | dialog BUTTON | menu ITEMID | tab TEXT | back"
@@ -36,7 +37,8 @@ while ((line = Console.ReadLine()) != null) {
 		case "menu": Phone.Menu(words[1]); break;
 		case "tab": Phone.Tab(string.Join(' ', words.Skip(1))); break;
 		case "back": Phone.Back(); break;
-		case "push": Phone.Push(words.Skip(1).Select(w => w.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : "")); break;
+		case "push": // a value runs up to the next KEY= word
+			Phone.Push(Regex.Matches(line, @"([^\s=]+)=(.*?)(?=\s+[^\s=]+=|$)").ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value.Trim())); break;
 		case "notification": Phone.OpenNotification(int.Parse(words[1])); break;
 		case "quit": return;
 		default: Console.WriteLine(help); break;

@@ -40,7 +40,7 @@ namespace Galratec.AndroidApp.Tests
 		public void Dispose()
 		{
 			Environment.SetEnvironmentVariable("PARSE_STANDIN_DATA", null);
-			foreach (var setting in new[] { "ANDROID_LOCATION", "FACEBOOK_ACCOUNT", "TWITTER_ACCOUNT" })
+			foreach (var setting in new[] { "ANDROID_LOCATION", "ANDROID_ADDRESS", "FACEBOOK_ACCOUNT", "TWITTER_ACCOUNT" })
 				Environment.SetEnvironmentVariable(setting, null);
 			File.Delete(dataFile);
 		}

@@ -51,6 +51,20 @@ namespace Galratec.AndroidApp.Tests
 			Assert.Contains("Is the bakery open?", Texts("textTitle"));
 		}
 
+		[Fact]
+		public void ARequestAtTheDevicesAddressShowsAndKeepsIt()
+		{
+			Environment.SetEnvironmentVariable("ANDROID_ADDRESS", "600 Guerrero St|San Francisco|CA|United States");
+			SignUp("ann");
+			Start();
+
+			OpenCreate("Ask");
+			Assert.Equal("600 Guerrero St", Text("textLocationSelect"));
+			Phone.Type("textQuestion", "Is the bakery open?");
+			Phone.Tap("buttonAsk");
+			Assert.Equal("600 Guerrero St", new ParseQuery<Spec>().FirstAsync().Result.Address);
+		}
+
 		static User UserViewModel() => Galratec.Core.ViewModels.UserViewModel.Current.User;
 
 		[Fact]

@@ -79,6 +79,22 @@ namespace Galratec.AndroidApp.Tests
 		}
 
 		[Fact]
+		public void AFeedOfOpenAndClosedSpecsScrollsWithoutAnError()
+		{
+			SignUp("ann");
+			SaveSpec("Market");
+			AnswerAndAccept(SaveSpec("Pier"), "Gorgeous tonight");
+			Start();
+
+			Phone.Scroll("listFeed", 1);
+			Assert.Empty(Texts("textSubmittalNotes"));
+			Phone.Scroll("listFeed", 0);
+			Assert.Null(Phone.TopDialog);
+			Assert.Equal(new[] { "Pier", "Market" }, Texts("textTitle"));
+			Assert.Equal(new[] { "Gorgeous tonight" }, Texts("textSubmittalNotes"));
+		}
+
+		[Fact]
 		public void TappingAClosedSpecShowsIt()
 		{
 			SignUp("ann");
