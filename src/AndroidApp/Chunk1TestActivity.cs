@@ -23,7 +23,7 @@ namespace Galratec.AndroidApp
 		public static void Show (Android.App.Activity activity)
 		{
 			var intent = new Intent (activity, typeof(Chunk1TestActivity));
-			intent.AddFlags (ActivityFlags.ClearTop);
+			intent.AddFlags (ActivityFlags.ClearTask | ActivityFlags.NewTask);
 			activity.StartActivity (intent);
 		}
 
@@ -60,6 +60,7 @@ namespace Galratec.AndroidApp
 		{
 			PushNotificationService.CheckAndRegister (this);
 			StartActivity (typeof(FeedActivity));
+			Finish ();
 		}
 
 		class SliderAdapter : FragmentStatePagerAdapter

@@ -49,7 +49,10 @@ namespace Galratec.AndroidApp
 			_mapView.OnCreate (bundle);
 			_map = _mapView.Map;
 			_map.MarkerClick += (sender, e) => _specMarkers.First (m => m.Marker == e.Marker).Spec.Show (this);
-			FindViewById<Button> (Resource.Id.buttonAnswerSpec).Click += (sender, e) => PostSpecActivityOld.ShowForResult (this, RequestCode.PostSpec);
+			FindViewById<Button> (Resource.Id.buttonAnswerSpec).Click += (sender, e) => {
+				ServiceContainer.Resolve<SpecViewModel> ().Spec = _selectedSpec;
+				PostSpecActivityOld.ShowForResult (this, RequestCode.AnswerSpec);
+			};
 
 			LoadSpecs ();
 		}

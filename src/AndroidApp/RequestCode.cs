@@ -26,5 +26,7 @@ namespace Galratec.AndroidApp
     public const int SelectLocation = 900;
 
     public const int TwitterAuth = 1000;
+
+    public const int AnswerSpec = 1100;
   }
 }

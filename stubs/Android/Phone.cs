@@ -165,6 +165,9 @@ namespace AndroidHost
 				Record("intent", intent.ToString());
 				return;
 			}
+			if (intent.Flags.HasFlag(ActivityFlags.ClearTask | ActivityFlags.NewTask))
+				while (stack.Count > 0)
+					Destroy(stack.Last());
 			if (intent.Flags.HasFlag(ActivityFlags.ClearTop)) {
 				var index = stack.FindLastIndex(a => a.GetType() == type);
 				while (index >= 0 && stack.Count > index)

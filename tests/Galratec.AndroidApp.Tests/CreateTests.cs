@@ -126,6 +126,26 @@ namespace Galratec.AndroidApp.Tests
 			Assert.Contains("twitter: tweet Is the bakery open? (). Open till six " + link, Phone.Records);
 			Assert.Contains(Phone.Records, r => r.StartsWith("facebook: POST me/feed message=Is the bakery open? () Open till six"));
 			Assert.IsType<MapActivity>(Phone.Top);
+			Phone.Back();
+			Assert.IsType<FeedActivity>(Phone.Top);
+		}
+
+		[Fact]
+		public void AnsweringAfterBackFromAnotherSpecAnswersTheSelectedOne()
+		{
+			SignUp("bob");
+			SaveSpec("Is the bakery open?", lat: 37.781, lon: -122.41);
+			SaveSpec("Is the pier busy?", lat: 37.782, lon: -122.41);
+			SignUp("ann");
+			Start();
+
+			Phone.Row("listFeed", 0);
+			Assert.Equal("Is the pier busy?", Text("textTitle"));
+			Phone.Row("map", 1);
+			Assert.Equal("Is the bakery open?", Text("textTitle"));
+			Phone.Back();
+			Phone.Tap("buttonAnswerSpec");
+			Assert.Equal("Is the pier busy?", Text("textSpecAddress"));
 		}
 
 		[Fact]
