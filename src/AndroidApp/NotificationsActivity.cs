@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
-using Activity = Android.App.Activity;
 using Android.OS;
 using Android.Support.V4.Widget;
 using Android.Widget;

@@ -30,9 +30,6 @@ namespace Galratec.AndroidApp
         // Public Static Methods
         // 
 
-        /// <summary>
-        /// Whether updates of the spec being answered are tweeted.
-        /// </summary>
         public static bool SendSpecUpdate { get; set; }
 
         #region Public Static Methods

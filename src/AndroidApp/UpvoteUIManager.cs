@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Android.Support.V4.Widget;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Galratec.Core.Models;
@@ -8,20 +7,17 @@ using Galratec.Core.Models;
 namespace Galratec.AndroidApp
 {
 	/// <summary>
-	/// Shows a spec's vote count and whether the user has voted on the row's vote button; the
-	/// layout sets how large the count is drawn.
+	/// Shows a spec's vote count and whether the user has voted on the row's vote button.
 	/// </summary>
 	internal class UpvoteUIManager
 	{
 		private readonly Button _voteButton;
-		private readonly UpvoteUIManagerLayout _layout;
 		private Spec _spec;
 		private IList<Vote> _votes;
 
 		public UpvoteUIManager (View parentView, int voteViewId, UpvoteUIManagerLayout layout, SwipeRefreshLayout swipeRefresh)
 		{
 			_voteButton = parentView.FindViewById<Button> (voteViewId);
-			_layout = layout;
 		}
 
 		public void SetSpecAndVotes (Spec spec, IList<Vote> votes)
@@ -37,7 +33,6 @@ namespace Galratec.AndroidApp
 
 			var voteInfo = _spec.GetVoteInfo (_votes, true);
 			_voteButton.Text = voteInfo.VoteCount.ToString ();
-			_voteButton.SetTextSize (ComplexUnitType.Dip, _layout == UpvoteUIManagerLayout.HorizontalBig ? 20 : _layout == UpvoteUIManagerLayout.HorizontalSmall ? 12 : 16);
 			_voteButton.SetVotabilityState (voteInfo.HasVoted);
 		}
 	}

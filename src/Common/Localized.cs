@@ -17,7 +17,6 @@ namespace Galratec.Common
 		{
 			public const int Details = 3000;
 			public const int Location = 3001;
-			public const int mi = 3002;
 			public const int AddCommentHint = 3003;
 			public const int Vote = 3004;
 			public const int Saving = 3005;
@@ -87,7 +86,6 @@ namespace Galratec.Common
 			{ (int)LocalizedItems.OOTBLocationNoneOfTheAbove, "None of the Above" },
 			{ LocalizedStrings.Details, "Details" },
 			{ LocalizedStrings.Location, "Location" },
-			{ LocalizedStrings.mi, "mi" },
 			{ LocalizedStrings.AddCommentHint, "Add a comment" },
 			{ LocalizedStrings.Vote, "Vote" },
 			{ LocalizedStrings.Saving, "Saving..." },

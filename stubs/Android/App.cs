@@ -10,9 +10,9 @@ using Android.Widget;
 
 namespace Android.App
 {
-	public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+	public enum Result { Canceled = 0, Ok = -1 }
 
-	public enum ActionBarNavigationMode { Standard = 0, List = 1, Tabs = 2 }
+	public enum ActionBarNavigationMode { Tabs = 2 }
 
 	[AttributeUsage(AttributeTargets.Class)]
 	public class ApplicationAttribute : Attribute { }
@@ -54,14 +54,12 @@ namespace Android.App
 	public class UsesPermissionAttribute : Attribute
 	{
 		public UsesPermissionAttribute() { }
-		public UsesPermissionAttribute(string name) { Name = name; }
 		public string Name { get; set; }
 	}
 
 	public class Application : ContextWrapper
 	{
 		public Application() { }
-		public Application(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) { }
 		public static Context Context => AndroidHost.Phone.Application;
 		public virtual void OnCreate() { }
 	}
@@ -118,12 +116,6 @@ namespace Android.App
 			LayoutInflater.From(this).Inflate(layoutResId, Content, true);
 		}
 
-		public void SetContentView(View view)
-		{
-			Content.RemoveAllViews();
-			Content.AddView(view);
-		}
-
 		public View FindViewById(int id) => Content.FindViewById(id);
 		public T FindViewById<T>(int id) where T : View => Content.FindViewById<T>(id);
 
@@ -157,7 +149,7 @@ namespace Android.App
 		public void Hide() => IsShowing = false;
 		public void SetDisplayHomeAsUpEnabled(bool enabled) { }
 		public void SetHomeButtonEnabled(bool enabled) { }
-		public Tab NewTab() => new Tab(this);
+		public Tab NewTab() => new Tab();
 		public void AddTab(Tab tab)
 		{
 			Tabs.Add(tab);
@@ -180,10 +172,7 @@ namespace Android.App
 
 		public class Tab : Java.Lang.Object
 		{
-			readonly ActionBar bar;
-			internal Tab(ActionBar bar) { this.bar = bar; }
 			public string Text { get; private set; }
-			public int Position => bar.Tabs.IndexOf(this);
 			public Tab SetText(string text) { Text = text; return this; }
 			public event EventHandler<TabEventArgs> TabSelected;
 			public event EventHandler<TabEventArgs> TabUnselected;
@@ -214,7 +203,6 @@ namespace Android.App
 	{
 		internal FragmentTransaction(FragmentManager manager) : base(manager) { }
 		public FragmentTransaction Replace(int containerViewId, Fragment fragment) { Do(containerViewId, fragment, true); return this; }
-		public FragmentTransaction Add(int containerViewId, Fragment fragment) { Do(containerViewId, fragment, false); return this; }
 		public FragmentTransaction Remove(Fragment fragment) { Undo(fragment); return this; }
 	}
 
@@ -336,10 +324,10 @@ namespace Android.App
 	}
 
 	[Flags]
-	public enum PendingIntentFlags { OneShot = 0x40000000, UpdateCurrent = 0x8000000 }
+	public enum PendingIntentFlags { UpdateCurrent = 0x8000000 }
 
 	[Flags]
-	public enum NotificationDefaults { Sound = 1, Vibrate = 2, Lights = 4, All = -1 }
+	public enum NotificationDefaults { All = -1 }
 
 	public class Notification : Java.Lang.Object
 	{

@@ -71,7 +71,6 @@ namespace Android.Content
 		public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
 		public Intent PutExtra(string name, string value) { Put().PutString(name, value); return this; }
 		public Intent PutExtra(string name, double value) { Put().PutDouble(name, value); return this; }
-		public Intent PutExtra(string name, bool value) { Put().PutBoolean(name, value); return this; }
 		public Intent PutExtras(Bundle values) { Put().PutAll(values); return this; }
 		public Intent PutStringArrayListExtra(string name, IList<string> value) { Put().PutStringArrayList(name, value); return this; }
 		public string GetStringExtra(string name) => extras?.GetString(name);
@@ -110,10 +109,7 @@ namespace Android.Content
 		void Dismiss();
 	}
 
-	public interface IDialogInterfaceOnCancelListener
-	{
-		void OnCancel(IDialogInterface dialog);
-	}
+	public interface IDialogInterfaceOnCancelListener { }
 
 	public class DialogClickEventArgs : EventArgs
 	{
@@ -129,7 +125,7 @@ namespace Android.Content
 
 namespace Android.Content.PM
 {
-	public enum ScreenOrientation { Unspecified = -1, Portrait = 1 }
+	public enum ScreenOrientation { Portrait = 1 }
 
 	public class PackageInfo : Java.Lang.Object
 	{
@@ -151,7 +147,6 @@ namespace Android.Content.Res
 	public class TypedArray : Java.Lang.Object
 	{
 		public int GetDimensionPixelSize(int index, int defValue) => defValue;
-		public void Recycle() { }
 	}
 
 	public class Resources : Java.Lang.Object

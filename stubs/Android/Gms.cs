@@ -14,7 +14,6 @@ namespace Android.Gms.Common
 	public class ConnectionResult : Java.Lang.Object
 	{
 		public const int Success = 0;
-		public ConnectionResult(int errorCode) { ErrorCode = errorCode; }
 		public int ErrorCode { get; }
 	}
 
@@ -178,7 +177,6 @@ namespace Android.Gms.Maps
 		{
 			public MarkerClickEventArgs(Marker marker) { Marker = marker; }
 			public Marker Marker { get; }
-			public bool Handled { get; set; }
 		}
 	}
 
@@ -249,7 +247,6 @@ namespace Android.Gms.Maps.Model
 		public string Id { get; }
 		public LatLng Position { get; set; }
 		public string Title { get; set; }
-		public void Remove() { }
 	}
 }
 

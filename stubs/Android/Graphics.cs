@@ -10,10 +10,6 @@ namespace Android.Graphics
 	{
 		readonly int argb;
 		public Color(int argb) { this.argb = argb; }
-		public byte A => (byte)(argb >> 24);
-		public byte R => (byte)(argb >> 16);
-		public byte G => (byte)(argb >> 8);
-		public byte B => (byte)argb;
 		public int ToArgb() => argb;
 		public static Color White => new Color(unchecked((int)0xFFFFFFFF));
 		public static Color Black => new Color(unchecked((int)0xFF000000));
@@ -24,7 +20,6 @@ namespace Android.Graphics
 			var value = Convert.ToUInt32(hex, 16);
 			return new Color(unchecked((int)(hex.Length <= 6 ? 0xFF000000 | value : value)));
 		}
-		public static implicit operator int(Color color) => color.argb;
 	}
 
 	public enum TypefaceStyle { Normal = 0, Bold = 1, Italic = 2 }
@@ -91,7 +86,7 @@ namespace Android.Graphics
 		public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height, Matrix m, bool filter) => new Bitmap(width, height, source.Encoded);
 		public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) => new Bitmap(dstWidth, dstHeight, src.Encoded);
 
-		public enum CompressFormat { Jpeg = 0, Png = 1 }
+		public enum CompressFormat { Jpeg = 0 }
 
 		public sealed class Config
 		{
@@ -101,7 +96,7 @@ namespace Android.Graphics
 		}
 	}
 
-	/// <summary>Reads a PNG's or JPEG's size from its header; the pixels are not decoded.</summary>
+	/// <summary>Reads a PNG's size from its header; the pixels are not decoded.</summary>
 	public static class BitmapFactory
 	{
 		/// <summary>A blank 1x1 PNG, the stand-in's picture where none is given.</summary>
@@ -152,16 +147,6 @@ namespace Android.Graphics
 		{
 			if (b.Length > 24 && b[0] == 0x89 && b[1] == 'P' && b[2] == 'N' && b[3] == 'G')
 				return (BigEndian(b, 16), BigEndian(b, 20));
-			if (b.Length > 4 && b[0] == 0xFF && b[1] == 0xD8) {
-				for (var i = 2; i + 9 < b.Length;) {
-					if (b[i] != 0xFF) return (0, 0);
-					var marker = b[i + 1];
-					var length = (b[i + 2] << 8) | b[i + 3];
-					if (marker >= 0xC0 && marker <= 0xC3)
-						return ((b[i + 7] << 8) | b[i + 8], (b[i + 5] << 8) | b[i + 6]);
-					i += 2 + length;
-				}
-			}
 			return (0, 0);
 		}
 
@@ -186,7 +171,6 @@ namespace Android.Graphics
 	public class Paint : Java.Lang.Object
 	{
 		public Paint() { }
-		public Paint(PaintFlags flags) { }
 		public bool AntiAlias { get; set; }
 		public Color Color { get; set; }
 		public bool FilterBitmap { get; set; }
@@ -196,9 +180,6 @@ namespace Android.Graphics
 		public ColorFilter SetColorFilter(ColorFilter filter) => filter;
 		public Xfermode SetXfermode(Xfermode xfermode) => xfermode;
 	}
-
-	[Flags]
-	public enum PaintFlags { AntiAlias = 1 }
 
 	public class ColorFilter : Java.Lang.Object { }
 

@@ -6,7 +6,6 @@ namespace Java.Lang
 	public class Object : IDisposable
 	{
 		public Object() { }
-		public Object(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) { }
 		public IntPtr Handle => IntPtr.Zero;
 		public virtual void Dispose() { }
 		public static implicit operator Object(string value) => value == null ? null : new String(value);
@@ -53,7 +52,7 @@ namespace Java.Util
 
 namespace Android.Runtime
 {
-	public enum JniHandleOwnership { DoNotTransfer, TransferLocalRef, TransferGlobalRef }
+	public enum JniHandleOwnership { }
 
 	public static class ResourceIdManager
 	{

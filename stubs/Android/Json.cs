@@ -12,8 +12,6 @@ namespace System.Json
 		internal static JsonValue From(JsonNode node) =>
 			node is System.Text.Json.Nodes.JsonObject obj ? new JsonObject(obj) : node == null ? null : (JsonValue)new JsonPrimitive(node);
 
-		public virtual JsonValue this[string key] => throw new InvalidOperationException("Not a JSON object");
-
 		public static implicit operator string(JsonValue value) =>
 			value is JsonPrimitive p ? (p.Node.GetValueKind() == System.Text.Json.JsonValueKind.String ? p.Node.GetValue<string>() : p.Node.ToJsonString()) : value?.ToString();
 
@@ -32,7 +30,7 @@ namespace System.Json
 		readonly System.Text.Json.Nodes.JsonObject node;
 		internal JsonObject(System.Text.Json.Nodes.JsonObject node) { this.node = node; }
 		public ICollection<string> Keys => node.Select(p => p.Key).ToList();
-		public override JsonValue this[string key] => From(node[key]);
+		public JsonValue this[string key] => From(node[key]);
 		public override string ToString() => node.ToJsonString();
 	}
 }

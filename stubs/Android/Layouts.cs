@@ -92,7 +92,7 @@ namespace AndroidHost
 				var name = ((string)item.Attribute(android + "id"))?.Split('/').Last();
 				var providerType = (string)item.Attribute(android + "actionProviderClass");
 				var provider = providerType == null ? null : (ActionProvider)Activator.CreateInstance(ViewType(providerType), context);
-				menu.Items.Add(new MenuItem(name == null ? 0 : Id(name), Resolve((string)item.Attribute(android + "title")), provider));
+				menu.Items.Add(new MenuItem(name == null ? 0 : Id(name), provider));
 			}
 		}
 
@@ -116,9 +116,6 @@ namespace AndroidHost
 			case "include":
 				var included = ((string)element.Attribute("layout")).Split('/').Last();
 				view = Build(context, Load("layout", ids[("layout", included)]));
-				break;
-			case "merge":
-				view = new FrameLayout(context);
 				break;
 			case "fragment":
 				view = new FrameLayout(context);
@@ -163,11 +160,6 @@ namespace AndroidHost
 				if (attribute("hint") is string hint)
 					text.Hint = hint;
 			}
-			if (view is CompoundButton button && attribute("checked") == "true")
-				button.Checked = true;
-			if (view is ImageView image && ((string)element.Attribute(android + "src"))?.Split('/') is string[] src && src.Length == 2
-				&& ids.TryGetValue(("drawable", src[1]), out var drawable))
-				image.SetImageResource(drawable);
 			if (attribute("enabled") == "false")
 				view.Enabled = false;
 			switch (attribute("visibility")) {

@@ -79,7 +79,7 @@ namespace Android.Text
 
 namespace Android.Util
 {
-	public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2 }
+	public enum ComplexUnitType { Px = 0, Dip = 1 }
 
 	public interface IAttributeSet
 	{
@@ -89,7 +89,6 @@ namespace Android.Util
 	public class DisplayMetrics : Java.Lang.Object
 	{
 		public float Xdpi { get; set; } = 160f;
-		public float Density { get; set; } = 1f;
 	}
 
 	public static class Log

@@ -27,7 +27,6 @@ namespace Android.OS
 	public class Handler : Java.Lang.Object
 	{
 		public Handler() { }
-		public bool Post(Action action) { AndroidHost.Phone.Post(action, 0); return true; }
 		public bool PostDelayed(Action action, long delayMillis) { AndroidHost.Phone.Post(action, delayMillis); return true; }
 	}
 }

@@ -485,7 +485,7 @@ namespace AndroidHost
 		{
 			RunUntilIdle();
 			var id = itemIdName == "home" ? Android.Resource.Id.Home : Layouts.Id(itemIdName);
-			var item = Top.OptionsMenu?.FindItem(id) ?? new MenuItem(id, itemIdName, null);
+			var item = Top.OptionsMenu?.FindItem(id) ?? new MenuItem(id, null);
 			Top.OnOptionsItemSelected(item);
 			RunUntilIdle();
 		}

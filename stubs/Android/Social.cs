@@ -48,7 +48,6 @@ namespace Xamarin.Auth
 
 	public class AuthenticatorErrorEventArgs : EventArgs
 	{
-		public AuthenticatorErrorEventArgs(Exception exception) { Exception = exception; }
 		public Exception Exception { get; }
 		public string Message => Exception?.Message;
 	}
@@ -161,9 +160,9 @@ namespace Xamarin.Auth
 
 namespace Xamarin.Facebook
 {
-	public enum SessionState { Created, Opening, Opened, OpenedTokenUpdated, ClosedLoginFailed, Closed }
+	public enum SessionState { Created, Opened, OpenedTokenUpdated, ClosedLoginFailed, Closed }
 
-	public enum HttpMethod { Get, Post, Delete }
+	public enum HttpMethod { Get, Post }
 
 	public class FacebookException : Java.Lang.Exception
 	{
@@ -352,10 +351,8 @@ namespace Xamarin.Facebook.Model
 
 namespace Xamarin.Facebook.Widget
 {
-	public class LoginButton : Android.Views.View
+	public class LoginButton
 	{
-		public LoginButton(Context context) : base(context) { }
-
 		public interface IUserInfoChangedCallback
 		{
 			void OnUserInfoFetched(Model.IGraphUser user);

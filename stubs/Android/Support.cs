@@ -23,16 +23,6 @@ namespace Android.Support.V4.App
 	public class FragmentManager : AndroidHost.HostedFragments
 	{
 		internal FragmentManager(Android.App.Activity activity) : base(activity) { }
-		public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
-		public Fragment FindFragmentById(int id) => Find(id) as Fragment;
-	}
-
-	public class FragmentTransaction : AndroidHost.HostedTransaction
-	{
-		internal FragmentTransaction(FragmentManager manager) : base(manager) { }
-		public FragmentTransaction Replace(int containerViewId, Fragment fragment) { Do(containerViewId, fragment, true); return this; }
-		public FragmentTransaction Add(int containerViewId, Fragment fragment) { Do(containerViewId, fragment, false); return this; }
-		public FragmentTransaction Remove(Fragment fragment) { Undo(fragment); return this; }
 	}
 
 	/// <summary>A pager adapter whose pages are fragments, created as the pager shows them.</summary>
@@ -78,11 +68,9 @@ namespace Android.Support.V4.View
 	{
 		public const int PositionNone = -2;
 		public const int PositionUnchanged = -1;
-		internal event EventHandler DataSetChanged;
 		public abstract int Count { get; }
 		public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) => null;
 		public virtual int GetItemPosition(Java.Lang.Object @object) => PositionUnchanged;
-		public void NotifyDataSetChanged() => DataSetChanged?.Invoke(this, EventArgs.Empty);
 		internal abstract Views.View ShowPage(ViewPager pager, int position);
 	}
 
@@ -98,11 +86,7 @@ namespace Android.Support.V4.View
 		public PagerAdapter Adapter {
 			get { return adapter; }
 			set {
-				if (adapter != null)
-					adapter.DataSetChanged -= Refresh;
 				adapter = value;
-				if (adapter != null)
-					adapter.DataSetChanged += Refresh;
 				currentItem = 0;
 				Refresh(this, EventArgs.Empty);
 			}
@@ -147,7 +131,6 @@ namespace Android.Support.V4.Widget
 		public DrawerLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public bool IsOpen { get; internal set; }
 		public void SetDrawerShadow(int shadowDrawable, int gravity) { }
-		public void CloseDrawer(Views.View drawerView) => IsOpen = false;
 		public void CloseDrawer(int gravity) => IsOpen = false;
 	}
 

@@ -12,29 +12,23 @@ namespace Android.Views
 	public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 
 	[Flags]
-	public enum GravityFlags { NoGravity = 0, CenterHorizontal = 1, Left = 3, Right = 5, CenterVertical = 16, Center = 17, Top = 48, Bottom = 80, Start = 8388611 }
+	public enum GravityFlags { Center = 17, Start = 8388611 }
 
 	[Flags]
-	public enum SoftInput { StateHidden = 2, StateAlwaysHidden = 3, AdjustResize = 16, AdjustPan = 32 }
+	public enum SoftInput { StateHidden = 2, AdjustResize = 16 }
 
 	public enum WindowFeatures { NoTitle = 1 }
 
-	public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = -2147483648 }
+	public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824 }
 
-	public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3 }
+	public enum MotionEventActions { Down = 0, Up = 1 }
 
-	public enum Keycode { Back = 4, Enter = 66 }
+	public enum Keycode { Enter = 66 }
 
 	public class MotionEvent : Java.Lang.Object
 	{
 		public MotionEvent(MotionEventActions action) { Action = action; }
 		public MotionEventActions Action { get; }
-	}
-
-	public class KeyEvent : Java.Lang.Object
-	{
-		public KeyEvent(Keycode code) { KeyCode = code; }
-		public Keycode KeyCode { get; }
 	}
 
 	public class View : Java.Lang.Object
@@ -118,7 +112,6 @@ namespace Android.Views
 		protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
 		protected virtual void OnDraw(Canvas canvas) { }
 		protected virtual void OnAttachedToWindow() { }
-		public virtual void Draw(Canvas canvas) => OnDraw(canvas);
 		public int[] GetDrawableState() => new int[0];
 
 		internal void Attached() => OnAttachedToWindow();
@@ -139,10 +132,8 @@ namespace Android.Views
 
 		public class KeyEventArgs : EventArgs
 		{
-			public KeyEventArgs(bool handled, Keycode keyCode, KeyEvent e) { Handled = handled; KeyCode = keyCode; Event = e; }
 			public bool Handled { get; set; }
 			public Keycode KeyCode { get; }
-			public KeyEvent Event { get; }
 		}
 	}
 
@@ -242,7 +233,6 @@ namespace Android.Views
 	public interface IMenuItem
 	{
 		int ItemId { get; }
-		string TitleFormatted { get; }
 		ActionProvider ActionProvider { get; }
 	}
 
@@ -255,9 +245,8 @@ namespace Android.Views
 
 	public class MenuItem : Java.Lang.Object, IMenuItem
 	{
-		internal MenuItem(int id, string title, ActionProvider provider) { ItemId = id; TitleFormatted = title; ActionProvider = provider; }
+		internal MenuItem(int id, ActionProvider provider) { ItemId = id; ActionProvider = provider; }
 		public int ItemId { get; }
-		public string TitleFormatted { get; }
 		public ActionProvider ActionProvider { get; }
 	}
 

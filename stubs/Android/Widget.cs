@@ -348,10 +348,8 @@ namespace Android.Widget
 		}
 	}
 
-	public class ShareActionProvider : ActionProvider
+	public class ShareActionProvider : Java.Lang.Object
 	{
-		public ShareActionProvider(Context context) : base(context) { }
-		public Intent ShareIntent { get; private set; }
-		public void SetShareIntent(Intent shareIntent) => ShareIntent = shareIntent;
+		public void SetShareIntent(Intent shareIntent) { }
 	}
 }

@@ -47,7 +47,7 @@ namespace Parse
 		public enum ErrorCode
 		{
 			OtherCause = -1, ObjectNotFound = 101, InvalidQuery = 102, ScriptFailed = 141, UsernameMissing = 200,
-			PasswordMissing = 201, UsernameTaken = 202, EmailTaken = 203, EmailNotFound = 205, SessionMissing = 206
+			PasswordMissing = 201, UsernameTaken = 202, EmailTaken = 203, EmailNotFound = 205
 		}
 		public ParseException(ErrorCode code, string message) : base(message) { Code = code; }
 		public ErrorCode Code { get; }

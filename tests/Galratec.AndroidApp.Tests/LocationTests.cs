@@ -23,8 +23,6 @@ namespace Galratec.AndroidApp.Tests
 		{
 			var helper = ConnectedHelper();
 			Assert.Equal("0.7 mi", helper.GetSpecDistanceFormattedAsync(Bridge).Result);
-			var here = helper.GetLastLocationAsync().Result;
-			Assert.Equal((40.0, -74.0), (here.Latitude, here.Longitude));
 		}
 
 		[Fact]

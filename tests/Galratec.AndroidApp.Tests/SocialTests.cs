@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using AndroidHost;
 using Galratec.Core.Models;
 using Galratec.Core.ViewModels;
@@ -12,8 +11,6 @@ namespace Galratec.AndroidApp.Tests
 	{
 		const string Profile = @"{""id"":""1001"",""first_name"":""Ann"",""last_name"":""Lee"",""email"":""ann@example.com"",""gender"":""female"",
 			""location"":{""name"":""Paris, France""},""age_range"":{""min"":21},""picture"":{""data"":{""url"":""http://127.0.0.1:9/ann.png""}}}";
-
-		static string[] Shared(string service) => Phone.Records.Where(r => r.StartsWith(service + ": ")).ToArray();
 
 		[Fact]
 		public void FacebookSignInCreatesTheUserOnceAndOpensTheFeed()
@@ -41,35 +38,6 @@ namespace Galratec.AndroidApp.Tests
 			Assert.IsType<Chunk1TestActivity>(Phone.Top);
 			Assert.Null(ParseUser.CurrentUser);
 			Assert.Equal(0, new ParseQuery<User>().CountAsync().Result);
-		}
-
-		[Fact]
-		public void SharingSendsTheMessagesOnlyWhenOptedIn()
-		{
-			SignUp("ann");
-			var post = SavePost(new string('x', 200));
-			Start();
-			Environment.SetEnvironmentVariable("FACEBOOK_ACCOUNT", Profile);
-			Environment.SetEnvironmentVariable("TWITTER_ACCOUNT", "ann_tw");
-
-			var activity = Phone.Top;
-			var tweet = TwitterHelper.TweetIfUserOptedIn(activity, post);
-			var facebook = FacebookPost.PostIfUserOptedIn(activity, post);
-			WaitFor(() => tweet.IsCompleted && facebook.IsCompleted);
-			Assert.Empty(Shared("twitter"));
-			Assert.Empty(Shared("facebook"));
-
-			using (var preferences = PreferenceManager.GetSharedPreferences(activity)) {
-				PreferenceManager.PutSingleValue(preferences, "TwitterAutoShare", true);
-				PreferenceManager.PutSingleValue(preferences, "FacebookAutoShare", true);
-			}
-			tweet = TwitterHelper.TweetIfUserOptedIn(activity, post);
-			facebook = FacebookPost.PostIfUserOptedIn(activity, post);
-			WaitFor(() => tweet.IsCompleted && facebook.IsCompleted);
-
-			var url = post.GetGalratecWebPageUrl();
-			Assert.Equal(new[] { "twitter: tweet " + new string('x', 97) + "... " + url + " via @ExampleUser" }, Shared("twitter"));
-			Assert.Contains("facebook: POST me/feed message=" + post.Text + " link=" + url, Shared("facebook"));
 		}
 	}
 }

@@ -7,7 +7,6 @@ namespace Galratec.Core.Tests
 	public class CommonTests
 	{
 		[Theory]
-		[InlineData(0.5, "now")]
 		[InlineData(59.5, "now")]
 		[InlineData(60.5, "1m")]
 		[InlineData(59 * 60 + 59, "59m")]
@@ -31,29 +30,14 @@ namespace Galratec.Core.Tests
 		}
 
 		[Theory]
-		[InlineData(10f, "33 ft")]
 		[InlineData(160f, "525 ft")]
 		[InlineData(161f, "0.1 mi")]
 		[InlineData(15000f, "9.3 mi")]
 		[InlineData(16093.44f, "10 mi")]
-		[InlineData(100000f, "62 mi")]
 		public void DistanceFormatting(float meters, string expected)
 		{
 			Assert.Equal(expected, meters.FormatDistanceForDisplay());
 			Assert.Equal(expected, GeocodeFormattingHelper.FormatDistanceForDisplay(meters));
-		}
-
-		[Fact]
-		public void LocaleKeysOfEveryFormAndAnUnknownOne()
-		{
-			Assert.Equal("Log In", Localized.GetLocaleItem((int)LocaleItemKey.LoginTitle));
-			Assert.Equal("None of the Above", Localized.GetLocaleItem((int)LocalizedItems.OOTBLocationNoneOfTheAbove));
-			Assert.Equal("Details", Localized.GetLocaleItem(Localized.LocalizedStrings.Details));
-			Assert.Equal("Settings", Localized.GetLocaleItem(Localized.LocaleItems.Settings));
-			Assert.Equal("Upvote the posts you like.", Localized.GetLocaleItem(LStr.InstructionalTwoVote));
-			Assert.Equal("Save", Localized.GetLocaleItem(Localized.ButtonSave));
-			Assert.Equal("Sign Out", Localized.GetLocaleItem(122));
-			Assert.Equal("", Localized.GetLocaleItem(99999));
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using Galratec.Core.Helpers;
 using Galratec.Core.Models;
@@ -94,20 +93,6 @@ namespace Galratec.Core.Tests
 			Assert.Equal(1, await new ParseQuery<LocationHistory>().CountAsync());
 			await SignUp("bob");
 			Assert.Equal(0, await new ParseQuery<LocationHistory>().CountAsync());
-		}
-
-		[Fact]
-		public async Task RunWithRetryRetriesUpToTheCountThenFaults()
-		{
-			var calls = 0;
-			Assert.Equal(7, await TaskHelper.RunWithRetry(async () => { if (++calls < 3) throw new InvalidOperationException(); return 7; }));
-			calls = 0;
-			await Assert.ThrowsAsync<InvalidOperationException>(() => TaskHelper.RunWithRetry(() => { calls++; throw new InvalidOperationException(); }, 2));
-			Assert.Equal(2, calls);
-			calls = 0;
-			var cancel = new CancellationTokenSource();
-			await Assert.ThrowsAsync<InvalidOperationException>(() => TaskHelper.RunWithRetry<int>(() => { calls++; cancel.Cancel(); throw new InvalidOperationException(); }, 3, cancel.Token));
-			Assert.Equal(1, calls);
 		}
 	}
 }

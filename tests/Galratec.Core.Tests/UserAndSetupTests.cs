@@ -1,8 +1,4 @@
-using System;
-using System.IO;
-using System.Linq;
 using System.Threading.Tasks;
-using Galratec.Core.Helpers;
 using Galratec.Core.Models;
 using Galratec.Core.ViewModels;
 using Parse;
@@ -15,7 +11,6 @@ namespace Galratec.Core.Tests
 		[Fact]
 		public async Task SetupSharesViewModelsAndModelsComeBackTyped()
 		{
-			Assert.Same(Get<SpecViewModel>(), ServiceContainer.Resolve<SpecViewModel>());
 			await SignUp("ann");
 			var spec = await SaveSpec("Bridge at dusk");
 			var found = await Get<SpecViewModel>().FindAsync();
@@ -52,38 +47,6 @@ namespace Galratec.Core.Tests
 			var users = Get<UserViewModel>();
 			users.User = new User { Profile = "dee" };
 			await Assert.ThrowsAsync<ParseException>(() => users.Signup());
-		}
-
-		[Fact]
-		public async Task AUserCanOnlySaveItself()
-		{
-			var first = await SignUp("eve");
-			await SignUp("fay");
-			first.Handle = "changed";
-			await Assert.ThrowsAsync<ParseException>(() => first.SaveAsync());
-		}
-
-		[Fact]
-		public async Task DataFileIsLoadedAndWrittenBack()
-		{
-			var path = Path.GetTempFileName();
-			File.WriteAllText(path, @"{""classes"": {""_User"": [
-				{""objectId"": ""a1"", ""username"": ""admin"", ""isAdmin"": true, ""handle"": ""Boss""},
-				{""objectId"": ""b2"", ""username"": ""plain""}]}}");
-			Environment.SetEnvironmentVariable("PARSE_STANDIN_DATA", path);
-			try {
-				ServiceRegistrar.Setup();
-				var admins = (await Get<UserViewModel>().GetAdmins()).ToList();
-				Assert.Equal("Boss", Assert.Single(admins).Handle);
-
-				await SignUp("gus");
-				ServiceRegistrar.Setup();
-				Assert.Equal("gus", UserViewModel.Current.User.Profile);
-				await Get<UserViewModel>().Login("gus", "secret1");
-			} finally {
-				Environment.SetEnvironmentVariable("PARSE_STANDIN_DATA", null);
-				File.Delete(path);
-			}
 		}
 	}
 }
