@@ -1,6 +1,7 @@
 // Stand-in for Android.Content: contexts, intents, shared preferences, resources and package info.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.OS;
 
 namespace Android.Content
@@ -87,7 +88,7 @@ namespace Android.Content
 		}
 
 		public override string ToString() =>
-			Component?.Name ?? string.Join(" ", new[] { Action, Data?.ToString(), Type, GetStringExtra(ExtraText), extras?.Get(ExtraIntent)?.ToString() }).Trim();
+			Component?.Name ?? string.Join(" ", new[] { Action, Data?.ToString(), Type, GetStringExtra(ExtraText), extras?.Get(ExtraIntent)?.ToString() }.Where(part => part != null));
 	}
 
 	public interface ISharedPreferences : IDisposable
