@@ -89,9 +89,6 @@ namespace Galratec.AndroidApp.Tests
 			SignUp("ann");
 			Start();
 			Phone.Menu("menu_navigation_trending");
-			Phone.Tap("mainImage");
-			Phone.Tap("mainImage");
-			Phone.Tap("mainImage");
 			Phone.Row("listFeed", 0);
 			Phone.Type("textAddComment", "Still sunny");
 			Phone.Tap("buttonAddComment");
