@@ -30,13 +30,13 @@ namespace Parse
 		static object Parameter(IDictionary<string, object> parameters, string key) =>
 			parameters.TryGetValue(key, out var value) ? value : null;
 
-		static JObject Stored(string className, JToken idOrPointer)
-		{
-			var id = idOrPointer is JObject pointer ? (string)pointer["objectId"] : (string)idOrPointer;
-			if (id == null || !Backend.Table(className).TryGetValue(id, out var stored))
-				throw new ParseException(ParseException.ErrorCode.ScriptFailed, className + " not found: " + id);
-			return stored;
-		}
+		static JObject Stored(string className, JToken idOrPointer) =>
+			Target(className, idOrPointer) ?? throw new ParseException(ParseException.ErrorCode.ScriptFailed, className + " not found: " + (idOrPointer is JObject pointer ? pointer["objectId"] : idOrPointer));
+
+		/// <summary>The stored object that a pointer or an id names, or null.</summary>
+		static JObject Target(string className, JToken idOrPointer) =>
+			(idOrPointer is JObject pointer ? pointer["objectId"] : idOrPointer) is JValue { Type: JTokenType.String } id
+			&& Backend.Table(className).TryGetValue((string)id, out var target) ? target : null;
 
 		/// <summary>Records a request the backend carries out by mail or indexing, with what it is about and who asked.</summary>
 		static string Record(string className, string key, JObject target, string userId = null)
@@ -53,10 +53,6 @@ namespace Parse
 			fields["createdAt"] = Backend.Encode(DateTime.UtcNow);
 			Backend.Table(className)[id] = fields;
 		}
-
-		/// <summary>The stored object a pointer points to, or null.</summary>
-		static JObject Target(string className, JToken pointer) =>
-			pointer is JObject p && Backend.Table(className).TryGetValue((string)p["objectId"], out var target) ? target : null;
 
 		/// <summary>Sets the submittal's status; accepting also closes its spec and records the winner and the time there.</summary>
 		static ParseObject SetSubmittalStatus(IDictionary<string, object> parameters, string status)
