@@ -71,7 +71,6 @@ namespace Galratec.AndroidApp
 					await submittalViewModel.SaveNewSubmittal ();
 				} else {
 					await specViewModel.SaveStandaloneSubmittal (spec, submittalViewModel.Submittal);
-					await spec.SaveAsync ();
 				}
 				Host.SetResultAndFinish (spec);
 			} catch (Exception ex) {

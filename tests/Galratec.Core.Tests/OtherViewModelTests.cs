@@ -26,8 +26,10 @@ namespace Galratec.Core.Tests
 			var recent = (await notifications.GetRecentForUser(target, 0, 2)).ToList();
 			Assert.Equal(new[] { "three", "two" }, recent.Select(n => n.Message));
 			Assert.Equal("ian", recent[0].Initiator.Username);
+			for (var i = 0; i < 20; i++)
+				await notifications.SaveNotification(new Notification { Target = target, Initiator = initiator, Message = "more", HasRead = false });
 			await notifications.MarkAllReadForUser(target);
-			Assert.Empty(await notifications.GetUnreadForUser(target));
+			Assert.Equal(0, await notifications.CountUnreadForUser(target));
 			Assert.NotNull((await notifications.GetRecentForUser(target)).First().ReadAt);
 		}
 

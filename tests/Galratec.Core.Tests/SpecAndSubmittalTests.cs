@@ -47,19 +47,21 @@ namespace Galratec.Core.Tests
 		}
 
 		[Fact]
-		public async Task SaveStandaloneSubmittalSavesAHiddenSpecWithItsSubmittal()
+		public async Task SaveStandaloneSubmittalSavesAClosedSpecWithItsAcceptedSubmittal()
 		{
 			var user = await SignUp("ann");
 			var spec = new Spec { Title = "Street art", CreatedBy = user, GeoPoint = new ParseGeoPoint(1, 2) };
 			await Get<SpecViewModel>().SaveStandaloneSubmittal(spec, NewSubmittal(null));
 
 			var stored = await new ParseQuery<Spec>().GetAsync(spec.ObjectId);
-			Assert.True(stored.Hidden);
+			Assert.False(stored.Hidden);
+			Assert.Equal(StatusOptions.Closed, stored.Status);
 			Assert.Equal(Spec.RequestTypes.Standalone, stored.RequestType);
 			var submittal = await new ParseQuery<Submittal>().Include("spec").FirstAsync();
 			Assert.Equal(spec.ObjectId, submittal.Spec.ObjectId);
+			Assert.Equal(submittal.ObjectId, stored.AcceptedSubmittal.ObjectId);
+			Assert.Equal(StatusOptions.Accepted, submittal.Status);
 			Assert.NotNull(submittal.Image.Url);
-			Assert.Equal(StatusOptions.Closed, spec.Status);
 		}
 
 		[Fact]

@@ -69,20 +69,24 @@ namespace Galratec.Core.ViewModels
         /// <param name="user">User.</param>
         public async Task MarkAllReadForUser(User user)
         {
-            // This uses the query defaults of skip 0 and limit 20, so one call touches at most the
-            // 20 newest unread notifications.
-            var notifications = (await GetUnreadForUser(user)).ToList();
-            foreach (var notification in notifications)
+            // Each query returns at most the 20 newest unread notifications (skip 0, limit 20), and
+            // the ones marked drop out of the next, so this goes on until a page comes back short.
+            List<Notification> notifications;
+            do
             {
-                notification.HasRead = true;
-                notification.ReadAt = DateTime.UtcNow;
-            }
+                notifications = (await GetUnreadForUser(user)).ToList();
+                foreach (var notification in notifications)
+                {
+                    notification.HasRead = true;
+                    notification.ReadAt = DateTime.UtcNow;
+                }
 
-            // All changes go out in one batch, and a retry resends the whole batch.
-            await TaskHelper.RunWithRetry(async () =>
-            {
-                await ParseObject.SaveAllAsync(notifications);
-            });
+                // All changes go out in one batch, and a retry resends the whole batch.
+                await TaskHelper.RunWithRetry(async () =>
+                {
+                    await ParseObject.SaveAllAsync(notifications);
+                });
+            } while (notifications.Count == 20);
         }
     }
 }

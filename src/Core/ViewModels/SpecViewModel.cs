@@ -68,13 +68,14 @@ namespace Galratec.Core.ViewModels
 
 			await submittalViewModel.SaveNewSubmittal();
 
-			// These changes accept the submittal, unhide the spec and close it, but they are only
-			// set in memory here; nothing in this method saves them.
+			// These changes accept the submittal, unhide the spec and close it; saving the spec
+			// saves the changed submittal with it.
 			Spec.AcceptedSubmittal = submittalViewModel.Submittal;
 			Spec.AcceptedSubmittal.Status = StatusOptions.Accepted;
 			Spec.AcceptedUser = submittalViewModel.Submittal.CreatedBy;
 			Spec.Hidden = false;
 			Spec.Status = StatusOptions.Closed;
+			await TaskHelper.RunWithRetry(() => Spec.SaveAsync(), 3);
 		}
 
 		public List<ValidationResult> Validate()
