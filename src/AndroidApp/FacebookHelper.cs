@@ -441,9 +441,9 @@ namespace Galratec.AndroidApp
         static bool SetAgeRangeValueIfDifferent(User user, string valueKey, int newValue)
         {
             bool valueChanged = false;
-            // A bound is written only when the key is not stored yet. An existing min or max is
-            // never replaced, even by a different value.
-            if ((newValue != FB_AGE_RANGE_VALUE_NOT_SET && !user.AgeRange.Keys.Contains(valueKey)))
+            // A bound is written when the key is not stored yet, or is stored with a different
+            // value.
+            if ((newValue != FB_AGE_RANGE_VALUE_NOT_SET && (!user.AgeRange.Keys.Contains(valueKey) || Convert.ToInt32(user.AgeRange[valueKey]) != newValue)))
             {
                 user.AgeRange[valueKey] = newValue;
                 valueChanged = true;

@@ -191,12 +191,12 @@ namespace Galratec.AndroidApp
                     TrendingAdapter feedAdapter = new TrendingAdapter(ParentFeedActivity, Specs, specsAndSubmittalsVotedFor, ParentFeedActivity.LocationHelper, swipeRefresh);
                     listFeed.Adapter = feedAdapter;
                 }
-                // The refresh spinner stops whether or not specs were found. It is not reached
-                // when an exception is thrown.
+                // The refresh spinner stops whether or not specs were found, and on an error below.
                 swipeRefresh.Refreshing = false;
             }
             catch(Exception ex)
             {
+                swipeRefresh.Refreshing = false;
                 ErrorHelper.DisplayAndLogException(this.ParentFeedActivity, ex, "method=LoadSpecAndVoteInfo");
             }
         }

@@ -81,9 +81,9 @@ namespace Galratec.AndroidApp
 								
 				var layoutDirections = FindViewById(Resource.Id.layoutDirections);
 				layoutDirections.Click+= (sender,args) => {
-					// A geo URI with coordinates and the location text as the query, sent only to
+					// A geo URI with coordinates and the encoded location text as the query, sent only to
 					// the Google Maps app; a missing GeoPoint throws here, outside the try block.
-					var uri = Android.Net.Uri.Parse(string.Format ("geo:{0},{1}?q={2}", _post.GeoPoint.Lat,_post.GeoPoint.Lon, _post.GetDisplayLocation() ));
+					var uri = Android.Net.Uri.Parse(string.Format ("geo:{0},{1}?q={2}", _post.GeoPoint.Lat,_post.GeoPoint.Lon, System.Uri.EscapeDataString(_post.GetDisplayLocation()) ));
 					var intent = new Intent (Intent.ActionView, uri);
 					intent.SetPackage ("com.google.android.apps.maps");
 					this.StartActivity(intent);

@@ -172,14 +172,14 @@ namespace Galratec.AndroidApp
 
         void createNotification(string title, string desc)
         {
-            //Creates a generic notification that opens the map if tapped.
+            //Creates a notification with this title and text that opens the map if tapped.
             var notificationManager = GetSystemService(Context.NotificationService) as NotificationManager;
 
             var uiIntent = new Intent(this, typeof(MapActivity));
 
             Notification.Builder builder = new Notification.Builder (this);
-            builder.SetContentTitle ("Galratec");
-            builder.SetContentText ("You have a message from Galratec");
+            builder.SetContentTitle (title);
+            builder.SetContentText (desc);
             builder.SetSmallIcon (Resource.Drawable.GalratecRound);
             builder.SetContentIntent (PendingIntent.GetActivity (this, 0, uiIntent, 0));
 

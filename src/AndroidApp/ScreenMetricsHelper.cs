@@ -10,12 +10,12 @@ namespace Galratec.AndroidApp
 	public static class ScreenMetricsHelper
 	{
 		/// <summary>
-		/// The scale comes from Xdpi, the physical horizontal density, not the bucketed Density.
-		/// For example, 10 dp at 320 xdpi gives 20 px.
+		/// The scale is the display's logical Density, which is how Android defines dp.
+		/// For example, 10 dp at density 2 gives 20 px.
 		/// </summary>
 		public static int ConvertDPToPixels(Context context, int dp)
 		{
-			return (int)Math.Round(dp * (context.Resources.DisplayMetrics.Xdpi / 160f));
+			return (int)Math.Round(dp * context.Resources.DisplayMetrics.Density);
 		}
 
 		public static Point GetScreenSize(Android.App.Activity activity)
@@ -30,10 +30,11 @@ namespace Galratec.AndroidApp
 
 		public static int GetActionBarHeight(Context context)
 		{
-			// The styled attributes are read but never recycled. Without a theme value the result
+			// The styled attributes are recycled once read. Without a theme value the result
 			// is 0.
 			var styledAttributes = context.Theme.ObtainStyledAttributes(new int[] { Android.Resource.Attribute.ActionBarSize });
 			var actionBarHeight = styledAttributes.GetDimensionPixelSize(0, 0);
+			styledAttributes.Recycle();
 
 			return actionBarHeight;
 		}

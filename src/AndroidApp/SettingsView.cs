@@ -52,10 +52,9 @@ namespace Galratec.AndroidApp
             base.OnResume();
             StartBackgroundWorkIndicator();
             DisplayUserInfo();
-            // The indicator is stopped right after InitializeSwitches returns, not when its fetch
-            // completes, so it does not cover the settings load.
+            // InitializeSwitches stops the indicator when its fetch completes, so it covers the
+            // settings load.
             InitializeSwitches(UserViewModel.Current.User);
-            StopBackgroundWorkIndicator();
         }
 
         private void InitializeLayout()
@@ -268,12 +267,12 @@ namespace Galratec.AndroidApp
         }
 
         /// <summary>
-        /// Does nothing for a null user, which leaves the checkboxes in whatever enabled and
+        /// Only stops the busy indicator for a null user, which leaves the checkboxes in whatever enabled and
         /// checked state they already have.
         /// </summary>
         void InitializeSwitches(User user)
         {
-            if(user == null) return;
+            if(user == null) { StopBackgroundWorkIndicator(); return; }
 
             mCbCommentEmailNotifications.Enabled = false;
             mCbCommentPushNotifications.Enabled = false;
@@ -295,6 +294,7 @@ namespace Galratec.AndroidApp
                 mCbCommentPushNotifications.Enabled = true;
                 mCbUpvotePushNotifications.Enabled = true;
                 mCbNearbyPushNotifications.Enabled = true;
+                StopBackgroundWorkIndicator();
             });
         }
 

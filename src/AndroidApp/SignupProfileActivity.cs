@@ -286,9 +286,14 @@ namespace Galratec.AndroidApp
     
     internal void LoadImage (string photoPath)
     {
-      // Stores the bitmap, shows it and marks the photo as changed.
+      // Stores the bitmap, shows it, releases the one it replaces and marks the photo as changed.
+      var previousImage = _profileImage;
       _profileImage = BitmapFactoryHelper2.LoadPhoto (this, photoPath);
       _profileImageView.SetImageBitmap(_profileImage);
+      if (previousImage != null)
+      {
+        previousImage.Recycle();
+      }
       _profilePhotoChanged = true;
     }
     

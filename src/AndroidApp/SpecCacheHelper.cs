@@ -80,14 +80,15 @@ namespace Galratec.AndroidApp
 
         public static T GetIfAvailable(string key)
         {
-            if (_cache.ContainsKey(key) && _cache[key] != null)
+            CacheItem<T> item;
+            if (_cache.TryGetValue(key, out item) && item != null)
             {
                 // Age from local clock ticks; a clock moved back makes the age negative, so the
                 // entry stays valid longer.
-                var age = System.TimeSpan.FromTicks(System.DateTime.Now.Ticks - _cache[key].Created).TotalSeconds;
+                var age = System.TimeSpan.FromTicks(System.DateTime.Now.Ticks - item.Created).TotalSeconds;
                 if (age < MaxCacheLengthInSeconds)
                 {
-                    return _cache[key].Value;
+                    return item.Value;
                 }
             }
             return default(T);

@@ -12,10 +12,11 @@ namespace Galratec.AndroidApp
         public static void InitAndStartLogoRotation(this ImageView imageLogo, Context context)
         {
            var logo = BitmapFactory.DecodeResource(context.Resources, Resource.Drawable.logo);
-            var centerX = logo.Width / 2;
-            var centerY = logo.Height / 2;
-
             int logoDisplayHeight = ScreenMetricsHelper.ConvertDPToPixels(context, 38);
+            // The pivot is the middle of the logo as shown, scaled to its display height.
+            var centerX = logo.Width * logoDisplayHeight / logo.Height / 2;
+            var centerY = logoDisplayHeight / 2;
+
             var anim = new RotateAnimation(0f, -360f, centerX, centerY);
             anim.Duration = 5000;
             anim.RepeatCount = 1000;

@@ -25,10 +25,10 @@ namespace Galratec.AndroidApp
 
         public static void LogEntries()
         {
-            foreach (var key in cache.Keys)
+            foreach (var entry in cache)
             {
-                var info = cache[key];
-                LogHelper.Debug(string.Format("VoteCache entry key={0} HasVoted={1} VoteCount={2}", key, info.HasVoted, info.VoteCount));
+                var info = entry.Value;
+                LogHelper.Debug(string.Format("VoteCache entry key={0} HasVoted={1} VoteCount={2}", entry.Key, info.HasVoted, info.VoteCount));
             }
         }
 
@@ -38,10 +38,10 @@ namespace Galratec.AndroidApp
             // new values.
             var key = isStatusAware ? GetKeyForStatus(spec) : spec.ObjectId;
 
-            if (cache.ContainsKey(key))
+            VoteInfo info;
+            if (cache.TryGetValue(key, out info))
             {
                 LogHelper.Debug(string.Format("Insert - Spec:{0}  HasVoted:{1}  Count:{2}", spec.ObjectId, hasVoted, voteCount));
-                var info = cache[key];
                 info.VoteCount = voteCount;
                 info.HasVoted = hasVoted;
             }
@@ -61,7 +61,8 @@ namespace Galratec.AndroidApp
         public static VoteInfo Find(Spec spec, bool isStatusAware = true)
         {
             var key = isStatusAware ? GetKeyForStatus(spec) : spec.ObjectId;
-            var result = cache.ContainsKey(key) ? cache[key] : null;
+            VoteInfo result;
+            cache.TryGetValue(key, out result);
 
           
             // A zero count with a vote from this user is inconsistent and is only logged, never

@@ -148,6 +148,7 @@ namespace Android.Content.Res
 	public class TypedArray : Java.Lang.Object
 	{
 		public int GetDimensionPixelSize(int index, int defValue) => defValue;
+		public void Recycle() { }
 	}
 
 	public class Resources : Java.Lang.Object

@@ -88,7 +88,7 @@ namespace Android.Util
 
 	public class DisplayMetrics : Java.Lang.Object
 	{
-		public float Xdpi { get; set; } = 160f;
+		public float Density { get; set; } = 1f;
 	}
 
 	public static class Log

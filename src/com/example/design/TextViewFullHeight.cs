@@ -42,7 +42,7 @@ namespace com.example.design
 		{
 			String lines = attrs.GetAttributeValue(ANDROID_SCHEMA, "lines");
 			String textStyle = attrs.GetAttributeValue(ANDROID_SCHEMA, "textStyle");
-			if (textStyle == null)
+			if (textStyle == null || textStyle == "0x0")
 			{
 				Typeface tf = Typeface.CreateFromAsset(context.Assets, DEFAULT_FONT_FAMILY);
 				SetTypeface(tf, TypefaceStyle.Normal);
@@ -71,7 +71,7 @@ namespace com.example.design
 		{
 			String lines = attrs.GetAttributeValue(ANDROID_SCHEMA, "lines");
 			String textStyle = attrs.GetAttributeValue(ANDROID_SCHEMA, "textStyle");
-			if (textStyle == null)
+			if (textStyle == null || textStyle == "0x0")
 			{
 				Typeface tf = Typeface.CreateFromAsset(context.Assets, DEFAULT_FONT_FAMILY);
 				SetTypeface(tf, TypefaceStyle.Normal);
