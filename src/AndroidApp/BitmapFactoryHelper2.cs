@@ -263,8 +263,10 @@ namespace Galratec.AndroidApp
 			DetermineScaledSize(imageBitmap.Width, imageBitmap.Height,
 				out scaledWidth, out scaledHeight);
 			
-			using(var scaledBitmap = Bitmap.CreateScaledBitmap(imageBitmap,
-				scaledWidth, scaledHeight, false)) {
+			var scaledBitmap = Bitmap.CreateScaledBitmap(imageBitmap,
+				scaledWidth, scaledHeight, false);
+			// At the same size the platform hands back the caller's bitmap, which is not ours to dispose.
+			using(scaledBitmap != imageBitmap ? scaledBitmap : null) {
 
 				if(scaledBitmap == null) {
 					throw new Exception("Unable to scale photo");

@@ -215,8 +215,8 @@ namespace Galratec.AndroidApp
             }
             else
             {
-                // Be whatever you want
-                result = this.viewWidth;
+                // Be whatever you want: the space offered, else the last measured size with its border
+                result = specMode == MeasureSpecMode.AtMost ? specSize : this.viewWidth + borderWidth*2;
             }
             return result;
         }
@@ -233,9 +233,9 @@ namespace Galratec.AndroidApp
             }
             else
             {
-                // When the size is not exact, the last inner height is reused. widthMeasureSpec is
-                // passed in but not read here.
-                result = this.viewHeight;
+                // When the height is not exact, the view is as high as it is wide, as the circle
+                // is sized from the width.
+                result = MeasureWidth(measureSpecWidth);
             }
 
             return (result);
@@ -289,10 +289,10 @@ namespace Galratec.AndroidApp
                     if (imageBytes == null)
                     {
                         Uri imageUri = new Uri(this.postUser.Picture);
-                        // A new HttpClient is created for each attempt. A download that still
-                        // fails after MaxTries throws, is caught below and logged, and the spinner
-                        // stays.
-                        imageBytes = await TaskHelper.RunWithRetry(() => new HttpClient().GetByteArrayAsync(imageUri), MaxTries);
+                        // A new HttpClient is created, and disposed, for each attempt. A download
+                        // that still fails after MaxTries throws, is caught below and logged, and
+                        // the spinner stays.
+                        imageBytes = await TaskHelper.RunWithRetry(async () => { using (var client = new HttpClient()) return await client.GetByteArrayAsync(imageUri); }, MaxTries);
                     }
 
                     if (imageBytes != null)
@@ -302,10 +302,13 @@ namespace Galratec.AndroidApp
                         SaveToCache(this.postUser.Picture, imageBytes);
 
                         // SetImageBitmap is called before the decoded bitmap is disposed at the
-                        // end of this using block.
+                        // end of this using block, unless the view was given another user meanwhile.
                         using (var image = await BitmapFactory.DecodeByteArrayAsync(imageBytes, 0, imageBytes.Length))
                         {
-                            this.SetImageBitmap(image);
+                            if (this.postUser == postUser)
+                            {
+                                this.SetImageBitmap(image);
+                            }
                         }
                     }
                 }
@@ -351,7 +354,7 @@ namespace Galratec.AndroidApp
                     if (imageBytes == null)
                     {
                         Uri imageUri = new Uri(user.ProfilePictureUrl);
-                        imageBytes = await TaskHelper.RunWithRetry(() => new HttpClient().GetByteArrayAsync(imageUri), MaxTries);
+                        imageBytes = await TaskHelper.RunWithRetry(async () => { using (var client = new HttpClient()) return await client.GetByteArrayAsync(imageUri); }, MaxTries);
                     }
 
                     if (imageBytes != null)
@@ -359,7 +362,9 @@ namespace Galratec.AndroidApp
                         SaveToCache (user.ProfilePictureUrl, imageBytes);
                         
                         using (var image = await BitmapFactory.DecodeByteArrayAsync (imageBytes, 0, imageBytes.Length)) {
-                            this.SetImageBitmap (image);
+                            if (this.user == user) {
+                                this.SetImageBitmap (image);
+                            }
                         }
                     }
                 }

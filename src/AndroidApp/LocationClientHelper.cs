@@ -268,12 +268,13 @@ namespace Galratec.AndroidApp
         public new void Dispose()
         {
             isDisposed = true;
-            base.Dispose();
 
             if (locationClient != null && locationClient.IsConnected)
             {
                 Disconnect();
             }
+
+            base.Dispose();
 
             connectedEvent.Dispose();
         }
@@ -327,8 +328,8 @@ namespace Galratec.AndroidApp
             {
                 if (locationClient != null)
                 {
-                    // Wait until we are connected.  Since we are asynchronously connecting on startup, the first time we get called we'll wait for connection
-                    connectedEvent.WaitOne();
+                    // Wait until we are connected.  Since we are asynchronously connecting on startup, the first time we get called we'll wait for connection, up to the limit
+                    connectedEvent.WaitOne(MaxReconnectWaitMilliseconds);
 
                     if (locationClient.IsConnected)
                     {                        
@@ -401,8 +402,8 @@ namespace Galratec.AndroidApp
             {
                 if (locationClient != null)
                 {
-                    // Wait until we are connected.  Since we are asynchronously connecting on startup, the first time we get called we'll wait for connection
-                    connectedEvent.WaitOne();
+                    // Wait until we are connected.  Since we are asynchronously connecting on startup, the first time we get called we'll wait for connection, up to the limit
+                    connectedEvent.WaitOne(MaxReconnectWaitMilliseconds);
 
                     if (locationClient.IsConnected)
                     {

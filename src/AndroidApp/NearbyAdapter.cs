@@ -130,7 +130,8 @@ namespace Galratec.AndroidApp
                 {
                     // Check to determine whether to create a new view rather than using the convertView,
                     // if it is not null.
-                    view = convertView != null ?
+                    // A recycled refresh card carries no ViewHolder, so it is not reused for a post.
+                    view = convertView != null && convertView.Tag is ViewHolder ?
                         convertView :
                         this.CreateClosedSpecView();
 
@@ -191,67 +192,80 @@ namespace Galratec.AndroidApp
         /// </summary>
         private async void DisplayClosedSpecValues (IndexedPost post, ViewHolder vh)
         {
-            if (post != null)
+            // Async void: whatever throws after the first await is caught here, as GetView's
+            // catch no longer covers it.
+            try
             {
-                vh.textTitle.Text = post.Text;
-            }
-
-            if (vh.textTime != null)
-            {
-                vh.textTime.Text = Galratec.Common.TimeFormatingExtensions.ToGalratecDisplayTime(post.CreatedAt) + " -";
-            }
-
-            if (vh.textAddressNormal != null)
-            {
-                if (post.HasLocation())
+                if (post != null)
                 {
-                    // Applies bold on top of the current typeface; ClearViewHolderContent does not
-                    // undo this, so a recycled row keeps its style.
-                    vh.textAddressNormal.SetTypeface(vh.textAddressNormal.Typeface, Android.Graphics.TypefaceStyle.Bold);
+                    vh.textTitle.Text = post.Text;
                 }
-                vh.textAddressNormal.Text = post.GetDisplayLocation();
-                vh.textAddressNormal.Visibility = ViewStates.Visible;
-            }
 
-            if (vh.textDistance != null)
+                if (vh.textTime != null)
+                {
+                    vh.textTime.Text = Galratec.Common.TimeFormatingExtensions.ToGalratecDisplayTime(post.CreatedAt) + " -";
+                }
+
+                if (vh.textAddressNormal != null)
+                {
+                    if (post.HasLocation())
+                    {
+                        // Applies bold on top of the current typeface; ClearViewHolderContent does not
+                        // undo this, so a recycled row keeps its style.
+                        vh.textAddressNormal.SetTypeface(vh.textAddressNormal.Typeface, Android.Graphics.TypefaceStyle.Bold);
+                    }
+                    vh.textAddressNormal.Text = post.GetDisplayLocation();
+                    vh.textAddressNormal.Visibility = ViewStates.Visible;
+                }
+
+                if (vh.textDistance != null)
+                {
+                    var distanceTextView = vh.textDistance;
+                    // The row may have been recycled for another post before this await completes;
+                    // then nothing more of this post is the row's to show.
+                    var textToDisplay = "- " + (await this.locationHelper.GetSpecDistanceFormattedAsync(post));
+                    if (vh.currentPost != post)
+                    {
+                        return;
+                    }
+                    distanceTextView.Text = textToDisplay;
+                }
+
+                if (vh.imageCreatedBy != null)
+                {
+                    vh.imageCreatedBy.DisplayUser(post);
+                }
+
+                if (vh.textCreatedBy != null)
+                {
+                    vh.textCreatedBy.Text = post.CreatedBy.Handle;
+                }
+
+                if (vh.textCreatedByTitle != null)
+                {
+                    vh.textCreatedByTitle.Text = post.CreatedBy.Title;
+                }
+
+                if (vh.layoutUpvote != null)
+                {
+                    this.DisplayVoteValues (vh.layoutUpvote, post);
+                }
+
+                // With zero comments the layout stays invisible as set by ClearViewHolderContent,
+                // keeping its space in the card.
+                if (post.CommentCount > 0)
+                {
+                    vh.layoutComment.Visibility = ViewStates.Visible;
+                    vh.textCommentCount.Text = post.CommentCount.ToString();
+                }
+
+                // Awaited last so every text field is set before the slower image fetch.
+                await DisplayPostImage(post, vh.imageSubmittal);
+            }
+            catch (System.Exception ex)
             {
-                var distanceTextView = vh.textDistance;
-                // The row may have been recycled for another post before this await completes, and
-                // the distance is written regardless.
-                var textToDisplay = "- " + (await this.locationHelper.GetSpecDistanceFormattedAsync(post));
-                distanceTextView.Text = textToDisplay;
+                ErrorHelper.DisplayAndLogException(this.activity, "Error displaying post", ex);
             }
-
-            if (vh.imageCreatedBy != null)
-            {
-                vh.imageCreatedBy.DisplayUser(post);
-            }
-
-            if (vh.textCreatedBy != null)
-            {
-                vh.textCreatedBy.Text = post.CreatedBy.Handle;
-            }
-
-            if (vh.textCreatedByTitle != null)
-            {
-                vh.textCreatedByTitle.Text = post.CreatedBy.Title;
-            }
-
-            if (vh.layoutUpvote != null)
-            {
-                this.DisplayVoteValues (vh.layoutUpvote, post);
-            }
-
-            // With zero comments the layout stays invisible as set by ClearViewHolderContent,
-            // keeping its space in the card.
-            if (post.CommentCount > 0)
-            {
-                vh.layoutComment.Visibility = ViewStates.Visible;
-                vh.textCommentCount.Text = post.CommentCount.ToString();
-            }
-
-            // Awaited last so every text field is set before the slower image fetch.
-            await DisplayPostImage(post, vh.imageSubmittal);
         }
 
         /// <summary>
@@ -435,7 +449,7 @@ namespace Galratec.AndroidApp
                         {
                             int numberOfTimesToRetry = 3;
                             imageByteArray = await TaskHelper.RunWithRetry(
-                                () => new HttpClient().GetByteArrayAsync(post.MediumImageUrl),
+                                async () => { using (var client = new HttpClient()) return await client.GetByteArrayAsync(post.MediumImageUrl); },
                                 numberOfTimesToRetry);
                         }
 
@@ -522,6 +536,7 @@ namespace Galratec.AndroidApp
             }
 
             FrameLayout container = null;
+            IndexedPost post = null;
             bool isSuccessfullyVoted = false;
             bool priorHasVoted = false;
             int priorVoteCount = 0;
@@ -529,7 +544,7 @@ namespace Galratec.AndroidApp
             {
                 container = sender as FrameLayout;
                 var vh = this.GetViewHolder (container);
-                var post = vh.currentPost;
+                post = vh.currentPost;
                 // Instructional and own posts return early with the success flag still false, so
                 // the revert below redraws the current state.
                 if (post.IsInstructionalPost ())
@@ -571,7 +586,8 @@ namespace Galratec.AndroidApp
                 ErrorHelper.DisplayAndLogException (container.Context, "Error applying vote change", ex);
             }
 
-            if (!isSuccessfullyVoted)
+            // A row recycled for another post during the request is left as it is.
+            if (!isSuccessfullyVoted && this.GetViewHolder (container)?.currentPost == post)
             {
                 // Undo Optimistic UI
                 DisplayVoteValues (container, priorHasVoted, priorVoteCount);

@@ -368,8 +368,7 @@ namespace Galratec.AndroidApp
 		}
 		
 		/// <summary>
-		/// Async void; a download failure is not caught here, and the spinner stays visible if the
-		/// download throws.
+		/// Async void; a download failure is caught and logged here, and the spinner is hidden.
 		/// </summary>
 		private async void DisplayImage ()
 		{
@@ -383,7 +382,12 @@ namespace Galratec.AndroidApp
 					Global.Instance.GATracker.SendEvent("uiaction", "Content", "DetailedImageClick");
 				};
 
-				var byteImage = await DownloadPostImage ();
+				byte[] byteImage = null;
+				try {
+					byteImage = await DownloadPostImage ();
+				} catch (Exception ex) {
+					ErrorHelper.LogException (ex);
+				}
 
 				if (byteImage != null) {
 					var bitmapImage = await BitmapFactory.DecodeByteArrayAsync (byteImage,0,byteImage.Length);
@@ -406,9 +410,11 @@ namespace Galratec.AndroidApp
 			}
 		}
 
-		private Task<byte[]> DownloadPostImage ()
+		private async Task<byte[]> DownloadPostImage ()
 		{
-			return new System.Net.Http.HttpClient().GetByteArrayAsync(_post.ImageUrl);
+			using (var httpClient = new System.Net.Http.HttpClient()) {
+				return await httpClient.GetByteArrayAsync(_post.ImageUrl);
+			}
 		}
 
 		/// <summary>
@@ -517,8 +523,8 @@ namespace Galratec.AndroidApp
 			var imageUpvote = layoutUpvote.FindViewById<ImageView> (Resource.Id.imageVote);
 			var textView = layoutUpvote.FindViewById<TextView> (Resource.Id.textVoteCount);
 
-			// Counts above 1 get a plural suffix; 0 and 1 use the singular word.
-			textView.Text = voteCount.ToString() + (voteCount > 1 ? string.Format (" {0}'s",Localized.GetLocaleItem(Localized.LocalizedStrings.Vote)) : Localized.GetLocaleItem(Localized.LocalizedStrings.Vote));
+			// Counts other than 1 get a plural suffix; 1 uses the singular word.
+			textView.Text = voteCount.ToString() + (voteCount != 1 ? string.Format (" {0}s",Localized.GetLocaleItem(Localized.LocalizedStrings.Vote)) : " " + Localized.GetLocaleItem(Localized.LocalizedStrings.Vote));
 
 			if (hasVoted) {
 				imageUpvote.SetImageResource (Resource.Drawable.upvote_has_voted);
@@ -554,6 +560,7 @@ namespace Galratec.AndroidApp
 				var buttonAddComment = FindViewById<Button> (Resource.Id.buttonAddComment);
 				var progressBar = FindViewById<ProgressBar> (Resource.Id.progressBar);
 
+				var buttonText = buttonAddComment.Text;
 				buttonAddComment.Text = Localized.GetLocaleItem(Localized.LocalizedStrings.Saving);
 				// The text is captured before the box is cleared; on failure it is not put back.
 				var commentToSave = textAddComment.Text;
@@ -575,6 +582,7 @@ namespace Galratec.AndroidApp
 				// Reached only on success; after an error the spinner stays visible and the button
 				// shows the saving label.
 				progressBar.Visibility = ViewStates.Invisible;
+				buttonAddComment.Text = buttonText;
 			} catch (Exception ex) {
 				ErrorHelper.DisplayAndLogException(this, "Error saving comment", ex);
 			}

@@ -121,8 +121,8 @@ namespace Galratec.AndroidApp
 			outState.PutBoolean (CompletionHelpBalloonVisibleField, _completionHelpBalloonVisible);
 			outState.PutBoolean (TakeAPictureHelpBalloonVisibleField, _takeAPictureHelpBalloonVisible);
 
-			// A spec with no ObjectId is not written, and OnCreate then reads a null ID.
-			if (_spec.ObjectId != null)
+			// A spec not loaded yet, or with no ObjectId, is not written, and OnCreate then reads a null ID.
+			if (_spec != null && _spec.ObjectId != null)
 			{
 				outState.PutString(SpecObjectIdField, _spec.ObjectId);
 			}
@@ -559,6 +559,7 @@ namespace Galratec.AndroidApp
 
 		private async void DoPost()
 		{
+			ProgressDialog progDialog = null;
 			try
 			{
 				var submittal = CreateAndPopulateSubmittal();
@@ -574,7 +575,7 @@ namespace Galratec.AndroidApp
 				}
 
 				//Display a loading dialog and disable this option menu item
-				var progDialog = ProgressDialog.Show(this, "", "Posting...", true);
+				progDialog = ProgressDialog.Show(this, "", "Posting...", true);
 
 				//Enable text updates if connected to twitter
 				TwitterHelper.SendSpecUpdate = submittal.Spec.Status == "Bid";
@@ -616,11 +617,15 @@ namespace Galratec.AndroidApp
 				progDialog.Dismiss();
 
 				// The screen finishes only after the save and any awaited tweet complete. If an
-				// exception occurs before this point, the dialog is not dismissed here.
+				// exception occurs before this point, the dialog is dismissed below.
 				SetupActionCompleteReturnInfoAndExit();
 			}
 			catch (Exception exc) 
 			{
+				if (progDialog != null)
+				{
+					progDialog.Dismiss();
+				}
 				ErrorHelper.DisplayAndLogException(this, exc);
 			}
 		}

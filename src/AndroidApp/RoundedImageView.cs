@@ -85,9 +85,9 @@ namespace Galratec.AndroidApp
             MeasureSpecMode specMode = MeasureSpec.GetMode(measureSpec);
             var specSize = MeasureSpec.GetSize(measureSpec);
 
-            // When the size is not exact, the previous width is reused, which is 0 before any
-            // exact measure.
-            return specMode == MeasureSpecMode.Exactly ? specSize : viewWidth;
+            // An exact or at-most size is taken as it is offered; only an unspecified one reuses
+            // the previous width.
+            return specMode != MeasureSpecMode.Unspecified ? specSize : viewWidth;
         }
 
         int MeasureHeight(int measureSpecHeight)
@@ -95,7 +95,7 @@ namespace Galratec.AndroidApp
             var specMode = MeasureSpec.GetMode(measureSpecHeight);
             var specSize = MeasureSpec.GetSize(measureSpecHeight);
 
-            return specMode == MeasureSpecMode.Exactly ? specSize : viewHeight;
+            return specMode != MeasureSpecMode.Unspecified ? specSize : viewHeight;
         }
     }
 }

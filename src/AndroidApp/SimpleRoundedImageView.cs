@@ -14,8 +14,9 @@ namespace Galratec.AndroidApp
 
 		protected override void OnDraw (Canvas canvas)
 		{
-			// Skips drawing before layout, because the crop below needs a non-zero size.
-			if (Width == 0 || Height == 0) 
+			// Skips drawing before layout, because the crop below needs a non-zero size, and
+			// before an image is set.
+			if (Width == 0 || Height == 0 || Drawable == null) 
 			{
 				return;
 			}

@@ -164,10 +164,10 @@ namespace Galratec.AndroidApp
                         // spec's text and images.
                         ClearViewHolderContent(vhOpen);
 
-                        // A cached entry is reused once its position is below the list count;
-                        // otherwise it is built and appended. Cached entries are never rebuilt, so
+                        // A cached entry is reused once its position holds one; otherwise it is
+                        // built and stored at its position. Cached entries are never rebuilt, so
                         // a changed spec list keeps showing the old values at those positions.
-                        ValueCache vcOpen = position < this.valueCacheList.Count ? this.valueCacheList[position] : CreateOpenSpecValueCache(position, vhOpen);
+                        ValueCache vcOpen = position < this.valueCacheList.Count && this.valueCacheList[position] != null ? this.valueCacheList[position] : CreateOpenSpecValueCache(position, vhOpen);
 
                         DisplayOpenSpecValues(vhOpen, vcOpen);
                         break;
@@ -178,7 +178,7 @@ namespace Galratec.AndroidApp
 
                         ClearViewHolderContent(vhClosed);
 
-                        ValueCache vcClosed = position < this.valueCacheList.Count ? this.valueCacheList[position] : CreateClosedSpecValueCache(position, vhClosed, positionTag, specInfoTag);
+                        ValueCache vcClosed = position < this.valueCacheList.Count && this.valueCacheList[position] != null ? this.valueCacheList[position] : CreateClosedSpecValueCache(position, vhClosed, positionTag, specInfoTag);
 
                         DisplayClosedSpecValues(vhClosed, vcClosed, positionTag, specInfoTag);
                         break;
@@ -330,24 +330,26 @@ namespace Galratec.AndroidApp
         }
 
         /// <summary>
-        /// Entries must be appended in position order, because lookups take the list index as the
-        /// position. Example: with 3 cached rows, only position 3 may be added next.
+        /// Each entry is stored at its position, because lookups take the list index as the
+        /// position. Example: with 3 cached rows, position 5 leaves empty entries at 3 and 4, built
+        /// when those rows are shown.
         /// </summary>
         private void AddToValueCacheList(ValueCache vc, int position)
         {
-            // An out-of-order request is logged and shown, but the entry is still appended, so it
-            // lands at the wrong index.
+            // An out-of-order request (a fast scroll, a restored scroll position) is logged.
             if (position != this.valueCacheList.Count)
             {
                 string errorMessage = string.Format("SpecAdapter - items requested in unexpected order. Position={0}, List Count={1}", position, this.valueCacheList.Count);
 
                 // Log it directly since this is not a real exception
                 ErrorHelper.LogErrorMessage(errorMessage);
-
-                ErrorHelper.DisplayGenericAlertDialog(this.context, "Error displaying Specs", errorMessage);
             }
 
-            this.valueCacheList.Add(vc);
+            while (this.valueCacheList.Count <= position)
+            {
+                this.valueCacheList.Add(null);
+            }
+            this.valueCacheList[position] = vc;
         }
 
         private View CreateOpenSpecView()
@@ -552,11 +554,13 @@ namespace Galratec.AndroidApp
                 if (cacheItem != null)
                 {
                     vc.imageByteArray = cacheItem.SubmittalPictureBitmap;
+                    // Not awaited: only the distance is still to come.
+                    PopulateOpenAsync(spec, vc, vh);
                 }
                 else
                 {
-                    // Not awaited: the image bytes and distance arrive after the first display and
-                    // show only when the row is drawn again.
+                    // Not awaited: the image is shown once downloaded; the distance arrives after
+                    // the first display and shows only when the row is drawn again.
                     PopulateClosedAsync(spec, sub, vc, vh, positionTag, specInfoTag);
                 }
             }
@@ -581,10 +585,18 @@ namespace Galratec.AndroidApp
             {
                 // Populate the submittal image
                 Uri imageUri = this.GetSubmittalImageUri(submittal);
-                var httpClient = new System.Net.Http.HttpClient();
-                Task<byte[]> picData = httpClient.GetByteArrayAsync(imageUri);
-                byte[] imageBytes = await picData;
-                vc.imageByteArray = imageBytes;
+                using (var httpClient = new System.Net.Http.HttpClient())
+                {
+                    Task<byte[]> picData = httpClient.GetByteArrayAsync(imageUri);
+                    byte[] imageBytes = await picData;
+                    vc.imageByteArray = imageBytes;
+                }
+
+                // Shown at once if the row still shows this spec.
+                if (vh.imageSubmittal.Tag == vc)
+                {
+                    await DisplaySubmittalImage(vh, vc, positionTag, specInfoTag);
+                }
 
                 // Populate the distance value
                 vc.distance = await this.locationHelper.GetSpecDistanceFormattedAsync(spec);
@@ -599,6 +611,9 @@ namespace Galratec.AndroidApp
         {
             try
             {
+                // Marks which spec the image view shows, so a decode that ends after the row was
+                // recycled for another spec does not show its image there.
+                vh.imageSubmittal.Tag = vc;
                 if (vc.imageByteArray != null)
                 {
                     Bitmap bitmap = null;
@@ -613,12 +628,15 @@ namespace Galratec.AndroidApp
                     // The bitmap is disposed right after it is handed to the ImageView.
                     using (bitmap)
                     {
-                        vh.imageSubmittal.SetImageBitmap(bitmap);
+                        if (vh.imageSubmittal.Tag == vc)
+                        {
+                            vh.imageSubmittal.SetImageBitmap(bitmap);
+                        }
                     }
                 }
                 else
                 {
-                    // With no bytes yet, the image stays blank until the row is shown again.
+                    // With no bytes yet, the image stays blank until they are downloaded.
                     vh.imageSubmittal.SetImageDrawable(null);
                 }
             }

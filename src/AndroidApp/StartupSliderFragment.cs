@@ -51,7 +51,7 @@ namespace Galratec.AndroidApp
 
 			case 0:
 				
-				imageResourceId = 2130837827;
+				imageResourceId = Resource.Drawable.landing_welcome;
 				break;
 
 			case 1:

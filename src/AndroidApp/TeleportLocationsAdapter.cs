@@ -57,9 +57,9 @@ namespace Galratec.AndroidApp
             // inflated and never recycled.
             if (position < this._teleportLocations.Count)
             {
-                view = convertView ?? this.CreateNewView();
-                // A recycled view may be the "None of the Above" row, whose Tag is empty; it then
-                // gets a holder even though that layout lacks the place views.
+                // A recycled view may be the "None of the Above" row, whose Tag is empty and whose
+                // layout lacks the place views, so a place row is then inflated anew.
+                view = convertView != null && convertView.Tag != null ? convertView : this.CreateNewView();
                 view.Tag = view.Tag ?? TeleportLocationViewHolder.Create(view);
 
                 var viewHolder = (TeleportLocationViewHolder)view.Tag;
@@ -69,11 +69,15 @@ namespace Galratec.AndroidApp
                 {
                     viewHolder.PlaceNameTextView.Text = location.Name;
                     viewHolder.DistanceTextView.Text = GetDisplayDistance(location.GeoPoint);
-                    // Hides the divider under the last place. It is never made visible again, so a
-                    // recycled view keeps it hidden at other positions.
+                    // Hides the divider under the last place, and shows it again when a recycled
+                    // view moves to another position.
                     if (position == _teleportLocations.Count - 1)
                     {
                         viewHolder.HorizontalLineView.Visibility = ViewStates.Invisible;
+                    }
+                    else
+                    {
+                        viewHolder.HorizontalLineView.Visibility = ViewStates.Visible;
                     }
                 }
                 catch (Exception ex)

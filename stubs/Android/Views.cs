@@ -19,7 +19,7 @@ namespace Android.Views
 
 	public enum WindowFeatures { NoTitle = 1 }
 
-	public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824 }
+	public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = -2147483648 }
 
 	public enum MotionEventActions { Down = 0, Up = 1 }
 

@@ -1,7 +1,10 @@
+using System;
+using System.IO;
 using System.Linq;
 using AndroidHost;
 using Galratec.Core.Models;
 using Galratec.Core.ViewModels;
+using Newtonsoft.Json.Linq;
 using Parse;
 using Xunit;
 
@@ -20,6 +23,11 @@ namespace Galratec.AndroidApp.Tests
 				Get<PostViewModel>().AddComment(new Comment { CreatedBy = bob, Text = text }, post).Wait();
 			SignUp("ann");
 			Start();
+			OpenTheFirstPost();
+		}
+
+		static void OpenTheFirstPost()
+		{
 			Phone.Menu("menu_navigation_trending");
 			Phone.Tap("mainImage");
 			Phone.Tap("mainImage");
@@ -32,7 +40,7 @@ namespace Galratec.AndroidApp.Tests
 		public void APostShowsItsDetailsAndCommentsOldestFirst()
 		{
 			OpenBobsPost();
-			Assert.Equal(("Busy market", "bob", "now", "0.7 mi", "0Vote"),
+			Assert.Equal(("Busy market", "bob", "now", "0.7 mi", "0 Votes"),
 				(Text("textPostText"), Text("textPosterName"), Text("textPostDate"), Text("textDistance"), Text("textVoteCount")));
 			Assert.Equal(new[] { "First!", "Second" }, Texts("textViewComment"));
 			Assert.Equal("2 comments", Text("textCommentCount"));
@@ -56,11 +64,27 @@ namespace Galratec.AndroidApp.Tests
 		{
 			OpenBobsPost();
 			Phone.Tap("layoutUpvote");
-			Assert.Equal("1Vote", Text("textVoteCount"));
+			Assert.Equal("1 Vote", Text("textVoteCount"));
 			Assert.Equal(1, new ParseQuery<Vote>().WhereEqualTo("post", post).CountAsync().Result);
 			Phone.Tap("layoutUpvote");
-			Assert.Equal("0Vote", Text("textVoteCount"));
+			Assert.Equal("0 Votes", Text("textVoteCount"));
 			Assert.Equal(0, new ParseQuery<Vote>().CountAsync().Result);
+		}
+
+		[Fact]
+		public void APostWhosePictureCannotBeFetchedOpensWithoutIt()
+		{
+			var bob = SignUp("bob");
+			new Post { Text = "Busy market", CreatedBy = bob, GeoPoint = new ParseGeoPoint(40.01, -74), Image = new ParseFile("a.png", Png) }.SaveAsync().Wait();
+			SignUp("ann");
+			var dataFile = Environment.GetEnvironmentVariable("PARSE_STANDIN_DATA");
+			var data = JObject.Parse(File.ReadAllText(dataFile));
+			data["files"] = new JObject();
+			File.WriteAllText(dataFile, data.ToString());
+			Start();
+			OpenTheFirstPost();
+			Assert.Equal("Busy market", Text("textPostText"));
+			Assert.DoesNotContain("progressBarImageLoading", Phone.Screen());
 		}
 
 		[Fact]

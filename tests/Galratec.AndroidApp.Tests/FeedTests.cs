@@ -100,6 +100,7 @@ namespace Galratec.AndroidApp.Tests
 			SignUp("ann");
 			AnswerAndAccept(SaveSpec("Pier"), "Gorgeous tonight");
 			Start();
+			Assert.Contains("imageSubmittal ImageView picture 1x1", Phone.Screen());
 
 			Phone.Row("listFeed", 0);
 			Assert.IsType<SpecViewActivity>(Phone.Top);

@@ -37,6 +37,19 @@ namespace Galratec.AndroidApp.Tests
 		}
 
 		[Fact]
+		public void APostWhoseDistanceFailsIsListedWithTheOthers()
+		{
+			SignUp("ann");
+			SavePost("Here", voteCount: 9);
+			new Post { Text = "Nowhere", CreatedBy = UserViewModel.Current.User }.SaveAsync().Wait();
+			Start();
+
+			Phone.Menu("menu_navigation_trending");
+			Phone.Dialog("OK");
+			Assert.Equal(new[] { "Here", "Nowhere" }, Texts("textTitle"));
+		}
+
+		[Fact]
 		public void TheOnboardingCardsShowOnceAndCanTeleport()
 		{
 			SignUp("ann");
@@ -60,6 +73,24 @@ namespace Galratec.AndroidApp.Tests
 			Phone.Back();
 			Phone.Menu("menu_navigation_trending");
 			Assert.Empty(Phone.FindAll("mainImage"));
+		}
+
+		[Fact]
+		public void TeleportPlacesScrolledBackToShowEachPlace()
+		{
+			SignUp("ann");
+			SavePost("Here");
+			for (var i = 0; i < 10; i++)
+				new TeleportLocation { Name = "Place " + i, GeoPoint = new ParseGeoPoint(41 + i, -74), Active = true }.SaveAsync().Wait();
+			Start();
+			Phone.Menu("menu_navigation_trending");
+			CompleteOnboarding();
+			Phone.Tap("imgTeleport");
+
+			Phone.Scroll("listTeleport", 3);
+			Phone.Scroll("listTeleport", 0);
+			Assert.Equal(8, Texts("placeNameTextView").Length);
+			Assert.Empty(Texts("teleportText"));
 		}
 
 		[Fact]

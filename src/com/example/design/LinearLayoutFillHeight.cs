@@ -40,10 +40,13 @@ namespace com.example.design
 		protected override void OnAttachedToWindow ()
 		{
 			base.OnAttachedToWindow ();
-			var vParams = this.LayoutParameters;
-			// Width is forced to 0 on attach. FitToSize later sets it back to MatchParent.
-			vParams.Width = 0;
-			this.LayoutParameters = vParams;
+			// Width is forced to 0 on the first attach only, as FitToSize sets it back to
+			// MatchParent just once.
+			if (mIsFirstLoad) {
+				var vParams = this.LayoutParameters;
+				vParams.Width = 0;
+				this.LayoutParameters = vParams;
+			}
 		}   
 
 		protected override void OnDraw (Android.Graphics.Canvas canvas)
