@@ -192,8 +192,7 @@ namespace Galratec.AndroidApp
         /// </summary>
         private async void DisplayClosedSpecValues (IndexedPost post, ViewHolder vh)
         {
-            // Async void: whatever throws after the first await is caught here, as GetView's
-            // catch no longer covers it.
+            // Async void: what throws here never reaches GetView's catch, so it is caught here.
             try
             {
                 if (post != null)
