@@ -26,10 +26,10 @@ namespace Galratec.Core.ViewModels
 		{
 			// Counts on the server instead of fetching rows; any count above zero passes, so
 			// duplicate matching codes are fine and a missing one gives false.
-			var code = await (from c in new ParseQuery<Code> ()
+			var count = await (from c in new ParseQuery<Code> ()
 				where c.Active == active && c.Type == type && c.Value == value
 				select c).CountAsync ();
-			return code > 0;
+			return count > 0;
 		}
 
 	}

@@ -4,8 +4,6 @@ using System.Threading.Tasks;
 using Galratec.Core.Helpers;
 using Galratec.Core.Models;
 
-using ParseSpec = Parse;
-
 namespace Galratec.Core.ViewModels
 {
     /// <summary>

@@ -80,14 +80,13 @@ namespace Galratec.Core.ViewModels
         /// </summary>
         public async Task<int> CountNearbyTrendingSpecs(ParseGeoPoint location, double distanceInMiles = 10)
         {
-            int result =
+            return
                 await TaskHelper.RunWithRetry(
                     () =>
                         ParseExtensions.Include(new ParseQuery<Spec>(), AssociationProperties)
                             .WhereNotEqualTo("hidden", true)
                             .WhereWithinDistance("geoPoint", location, ParseGeoDistance.FromMiles(distanceInMiles))
                             .CountAsync(), 3);
-            return result;
         }
 
         public async Task LoadTrendingSpecsAtLocation(string locationId, int skip = 0, int limit = 10)
@@ -111,14 +110,13 @@ namespace Galratec.Core.ViewModels
         /// </summary>
         public async Task<int> CountTrendingSpecsAtLocation(string locationId)
         {
-            int result =
+            return
                 await TaskHelper.RunWithRetry(
                     () =>
                         ParseExtensions.Include(new ParseQuery<Spec>(), AssociationProperties)
                             .WhereEqualTo("locationId", locationId)
                             .WhereNotEqualTo("hidden", true)
                             .CountAsync(), 3);
-            return result;
         }
 
         public async Task LoadTrendingSpecsWithinGeoBox(ParseGeoPoint southWest, ParseGeoPoint northEast, int skip = 0,
@@ -293,8 +291,7 @@ namespace Galratec.Core.ViewModels
 
 		public async Task LoadMyRecentlyCreatedOpenSpecs(string userId, int skip = 0, int limit = 10)
 		{
-		    // Status "open" sent through the shared status filter.
-		    await LoadMyRecentlyCreatedSpecs(userId, "open", skip, limit);
+		    await LoadMyRecentlyCreatedSpecs(userId, StatusOptions.Open, skip, limit);
 		}
 
 		public async Task LoadMyRecentlyClosedSpecs(string userId, int skip = 0, int limit = 10)
@@ -305,7 +302,7 @@ namespace Galratec.Core.ViewModels
 		    var wonSpec = new ParseQuery<Spec>().WhereEqualTo("acceptedUser", user);
 		    var mySpec = new ParseQuery<Spec>()
 		        .WhereEqualTo("createdBy", user)
-		        .WhereEqualTo("status", "closed");
+		        .WhereEqualTo("status", StatusOptions.Closed);
 
 		    var specs = (await ParseExtensions.Include(new ParseQuery<Spec>().Or(new[] { wonSpec, mySpec }),
 		        AssociationProperties)

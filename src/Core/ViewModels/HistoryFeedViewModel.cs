@@ -29,8 +29,8 @@ namespace Galratec.Core.ViewModels
 			var parameter = Expression.Parameter (typeof(History), "x");
 			// CreatedAt is declared on ParseObject, so the getter is looked up there rather than
 			// on History.
-			var idExpr = Expression.Property (parameter, typeof (ParseObject).GetMethod ("get_CreatedAt"));
-			var lambda = Expression.Lambda<Func<History, DateTime?>>(idExpr, parameter);
+			var createdAtExpr = Expression.Property (parameter, typeof (ParseObject).GetMethod ("get_CreatedAt"));
+			var lambda = Expression.Lambda<Func<History, DateTime?>>(createdAtExpr, parameter);
 			var query = new ParseQuery<History>().OrderByDescending (lambda).Skip(skip).Limit(limit);
 			HistoryFeed = (await query.FindAsync()).ToList();
 		}

@@ -18,9 +18,8 @@ namespace Galratec.Core.ViewModels
 		/// <param name="location">Location.</param>
 		public async System.Threading.Tasks.Task SaveLocation(LocationHistory location)
 		{
-			// Access is limited to the creating user; CreatedBy must be a ParseUser or this cast
-			// throws.
-			location.ACL = new ParseACL ((ParseUser)location.CreatedBy);
+			// Access is limited to the creating user.
+			location.ACL = new ParseACL (location.CreatedBy);
 			// The save is retried up to three times.
 			await TaskHelper.RunWithRetry (location.SaveAsync, 3);
 		}

@@ -17,9 +17,8 @@ namespace Galratec.Core.ViewModels
 
         public async Task SaveNotification(Notification notification)
         {
-            // The ACL grants read and write only to the target, so Target must be a ParseUser for
-            // this cast.
-            notification.ACL = new ParseACL((ParseUser)notification.Target);
+            // The ACL grants read and write only to the target.
+            notification.ACL = new ParseACL(notification.Target);
             await TaskHelper.RunWithRetry(notification.SaveAsync);
         }
 

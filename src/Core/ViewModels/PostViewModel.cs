@@ -69,10 +69,9 @@ namespace Galratec.Core.ViewModels
             var results = await TaskHelper.RunWithRetry(task, 3, cancellationToken);
             // The cloud function returns a JSON string, not parsed objects; each hit's _Score and
             // _Source map to one feed item, keeping the order the function returned.
-            var posts = JsonConvert.DeserializeObject<HitResult[]>(results)
+            return JsonConvert.DeserializeObject<HitResult[]>(results)
                     .Select(x => { return new PostFeedItem { Score = x._Score, Post = x._Source }; })
                     .ToArray();
-            return posts;
         }
 
         public async Task<PostFeedItem[]> Trending(double latitude, double longitude, string userId, int skip = 0, int take = 20, CancellationToken cancellationToken = default(CancellationToken))
@@ -90,10 +89,9 @@ namespace Galratec.Core.ViewModels
             Task<string> task() => ParseCloud.CallFunctionAsync<string>("GetTrendingFeed", parameters, cancellationToken);
 
             var results = await TaskHelper.RunWithRetry(task, 3, cancellationToken);
-            var posts = JsonConvert.DeserializeObject<HitResult[]>(results)
+            return JsonConvert.DeserializeObject<HitResult[]>(results)
                     .Select(x => { return new PostFeedItem { Score = x._Score, Post = x._Source }; })
                     .ToArray();
-            return posts;
         }
 
         /// <summary>

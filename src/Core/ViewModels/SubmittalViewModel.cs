@@ -94,7 +94,7 @@ namespace Galratec.Core.ViewModels {
         /// </summary>
         public static UserViewModel Current => new UserViewModel { User = ParseUser.CurrentUser as User };
 
-        private User GetCurentUser() {
+        private User GetCurrentUser() {
             return ParseUser.CurrentUser as User;
         }
 
@@ -102,12 +102,12 @@ namespace Galratec.Core.ViewModels {
             await this.User.SignUpAsync();
             // The user is read back from ParseUser.CurrentUser after sign-up, so this view model
             // holds the session's user object.
-            this.User = this.GetCurentUser();
+            this.User = this.GetCurrentUser();
         }
 
         public async Task Login(string username, string password) {
             await ParseUser.LogInAsync(username, password);
-            this.User = this.GetCurentUser();
+            this.User = this.GetCurrentUser();
         }
 
         public async Task Save() {
