@@ -91,9 +91,9 @@ namespace Galratec.AndroidApp
 
 		public static bool HandleOnActivityResult(Activity activity, int requestCode, Result resultCode, Intent data)
 		{
-			// Only request code 600 with a non-cancelled result is handled here; anything else
+			// Only RequestCode.PostSpec with a non-cancelled result is handled here; anything else
 			// returns false so the caller can try other handlers.
-			if (resultCode == Result.Canceled || requestCode != 600)
+			if (resultCode == Result.Canceled || requestCode != RequestCode.PostSpec)
 			{
 				return false;
 			}
@@ -358,9 +358,7 @@ namespace Galratec.AndroidApp
 			try {
 				var takePhotoUI = picker.GetTakePhotoUI (options);
 
-				// Request code 100 marks the photo result in OnActivityResult; 900 marks the place
-				// picker. Both codes must stay distinct from 600.
-				this.StartActivityForResult (takePhotoUI, 100);
+				this.StartActivityForResult (takePhotoUI, RequestCode.TakePhoto);
 			} catch (Exception ex) {
 				ErrorHelper.DisplayAndLogException (this, "Taking Photo", ex);
 			}
@@ -376,14 +374,14 @@ namespace Galratec.AndroidApp
 			}
 
 			try {
-				if (requestCode == 100)
+				if (requestCode == RequestCode.TakePhoto)
 				{
 					var newImage = await MediaFileExtensions.GetMediaFileExtraAsync (data, this);
 
 					if (_postSpecFragment != null) {
 						_postSpecFragment.LoadImage (newImage.Path);
 					}
-				} else if (requestCode == 900)
+				} else if (requestCode == RequestCode.SelectLocation)
 				{
 					HandleLocationSelected(data);
 				}
@@ -400,7 +398,7 @@ namespace Galratec.AndroidApp
 			// Hiding without animation delays the hide by one second, so the balloon does not
 			// vanish abruptly while the picker opens. Both GeoPoint and _originalGeoPoint have to
 			// be set before this is called.
-			SelectLocationActivity.ShowFromLocationForResult(this, LocationId, LocationName, LocationTypes, Address, GeoPoint.Latitude, GeoPoint.Longitude, _originalGeoPoint.Latitude, _originalGeoPoint.Longitude, 900);
+			SelectLocationActivity.ShowFromLocationForResult(this, LocationId, LocationName, LocationTypes, Address, GeoPoint.Latitude, GeoPoint.Longitude, _originalGeoPoint.Latitude, _originalGeoPoint.Longitude, RequestCode.SelectLocation);
 		}
 
 		private void HandleLocationSelected(Intent data)

@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Widget;
 using Galratec.Core.Models;
 using Galratec.Common;
-using SFI = Galratec.AndroidApp.Resource.Layout;
 
 namespace Galratec.AndroidApp
 {

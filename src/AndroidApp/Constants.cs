@@ -12,11 +12,7 @@ namespace Galratec.AndroidApp
 
         #endregion
         #region Google Analytics
-        /// <summary>
-        /// Android resource id compiled into the app; it changes whenever resources are
-        /// regenerated, so it must match the generated resource class.
-        /// </summary>
-        public const int GAConfigResource = 2131034113;
+        public const int GAConfigResource = Resource.Xml.analytics_tracker_global_config;
         #endregion
 
 	    /// <summary>

@@ -48,7 +48,7 @@ namespace Galratec.AndroidApp
 			_retrievalTries++;
 			var request = Request.NewMeRequest (Session.ActiveSession, this);
 			request.Parameters.PutString ("fields", "age_range,picture.height(100).width(100).type(square)");
-			var task = request.ExecuteAsync ();
+			request.ExecuteAsync ();
 		}
 
 		/// <summary>
@@ -77,7 +77,7 @@ namespace Galratec.AndroidApp
 					var ageRangeObject = JsonValue.Parse (fbUser.GetProperty ("age_range").ToString ()) as JsonObject;
 					var min = -1;
 					var max = -1;
-					FacebookHelper.GetAgeRange2 (ageRangeObject, ref min, ref max);
+					FacebookHelper.GetAgeRangeFromRangeObject (ageRangeObject, ref min, ref max);
 
 					var pictureObject = JsonValue.Parse (fbUser.GetProperty ("picture").ToString ()) as JsonObject;
 					var pictureUrl = FacebookHelper.GetPictureUrlAsString (pictureObject);

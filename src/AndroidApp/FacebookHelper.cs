@@ -105,7 +105,7 @@ namespace Galratec.AndroidApp
                 // This throws when the account has no access token. It runs before the Parse
                 // login, so that case ends in errorDelegate.
                 string fbAccessToken = GetAccessToken(authEventArgs);
-                DateTime expirationDate = GetExperationDate(authEventArgs);
+                DateTime expirationDate = GetExpirationDate(authEventArgs);
 
                 // Signup or login to cloud site.
                 ParseUser loggedInUser = await ParseFacebookUtils.LogInAsync(fbId, fbAccessToken, expirationDate);
@@ -187,19 +187,17 @@ namespace Galratec.AndroidApp
 
             var login = false;
 
-            var session = Xamarin.Facebook.Session.ActiveSession;
-
             try
             {
                 var fbId = fbUser.Id;
                 var first = fbUser.FirstName;
                 var last = fbUser.LastName;
                 var email = string.Empty;
-                Java.Lang.Object somthing;
+                Java.Lang.Object emailValue;
                 // Email and gender are read from the raw map because a field that was not granted
                 // or not returned is simply absent. Each then stays empty.
-                if (fbUser.AsMap().TryGetValue("email", out somthing))
-                    email = somthing.ToString();
+                if (fbUser.AsMap().TryGetValue("email", out emailValue))
+                    email = emailValue.ToString();
 
                 var gender = string.Empty;
                 Java.Lang.Object gend;
@@ -273,7 +271,7 @@ namespace Galratec.AndroidApp
             return authEventArgs.Account.Properties[FB_ACCESS_TOKEN].ToString();
         }
 
-        static DateTime GetExperationDate(AuthenticatorCompletedEventArgs authEventArgs)
+        static DateTime GetExpirationDate(AuthenticatorCompletedEventArgs authEventArgs)
         {
             double expiresIn = FB_EXPIRES_IN_DEFAULT;
 
@@ -365,7 +363,7 @@ namespace Galratec.AndroidApp
         /// <summary>
         /// Same as GetAgeRange, but takes the age_range object itself rather than its parent.
         /// </summary>
-        public static void GetAgeRange2(JsonObject values, ref int min, ref int max)
+        public static void GetAgeRangeFromRangeObject(JsonObject values, ref int min, ref int max)
         {
             min = FB_AGE_RANGE_VALUE_NOT_SET;
             max = FB_AGE_RANGE_VALUE_NOT_SET;

@@ -442,7 +442,7 @@ namespace Galratec.AndroidApp
             IsUsingFixedDataDisplayLocation = true;
         }
 
-        public static void ClearDataDisplaLocation()
+        public static void ClearDataDisplayLocation()
         {
             // Only the flag is cleared; the stored name is hidden because
             // FixedDataDisplayLocationName checks the flag.

@@ -211,7 +211,7 @@ namespace Galratec.AndroidApp
 
         private static void DoNewContent(Activity activity)
         {
-            CombinedCreateRequestPostSpecActivity.ShowForResult(activity, 600);
+            CombinedCreateRequestPostSpecActivity.ShowForResult(activity, RequestCode.PostSpec);
         }
 
         private static void DoMySpecs(Context context)

@@ -120,7 +120,7 @@ namespace Galratec.AndroidApp
 				var location = adapter [e.Position];
 				LocationClientHelper.SetFixedDisplayLocation (new LatLng (location.GeoPoint.Latitude, location.GeoPoint.Longitude), location.Name);
 			} else {
-				LocationClientHelper.ClearDataDisplaLocation ();
+				LocationClientHelper.ClearDataDisplayLocation ();
 			}
 			_listTeleport.Visibility = ViewStates.Gone;
 			LoadPosts (true);

@@ -4,7 +4,6 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Galratec.Common.MapModels;
-using SFI = Galratec.AndroidApp.Resource.Layout;
 
 namespace Galratec.AndroidApp
 {

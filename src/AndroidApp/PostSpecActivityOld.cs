@@ -39,7 +39,7 @@ namespace Galratec.AndroidApp
 
 		private const string SpecObjectIdField = "_specObjectId";
 
-		private const string TextCompletiongHint = "What&apos;s happening here?";
+		private const string TextCompletionHint = "What&apos;s happening here?";
 
 		private Spec _spec;
 		private string _photoPathname;
@@ -210,7 +210,7 @@ namespace Galratec.AndroidApp
 			};
 
 			//Html.FromHtml() required to render the &apos; correctly (the apostrophe)
-			_textCompletion.HintFormatted = Html.FromHtml (TextCompletiongHint);
+			_textCompletion.HintFormatted = Html.FromHtml (TextCompletionHint);
 
 			//Hide photo preview UI until a photo is taken
 			buttonViewPhoto.Visibility = ViewStates.Gone;
@@ -257,8 +257,7 @@ namespace Galratec.AndroidApp
 			try
 			{
 				var intent = picker.GetTakePhotoUI(options);
-				// Request code 100 must match the case in OnActivityResult.
-				this.StartActivityForResult(intent, 100);
+				this.StartActivityForResult(intent, RequestCode.TakePhoto);
 			}
 			catch (Exception exc) 
 			{
@@ -306,7 +305,7 @@ namespace Galratec.AndroidApp
 			}
 			else switch (requestCode) 
 			{
-				case 100:
+				case RequestCode.TakePhoto:
 					HandleTakePhotoUIRequest(resultCode, data);
 					break;
 				default:

@@ -8,7 +8,6 @@ using Android.Widget;
 using Galratec.Core.Helpers;
 using Galratec.Core.Models;
 using Galratec.Common;
-using SFI = Galratec.AndroidApp.Resource.Layout;
 
 namespace Galratec.AndroidApp
 {

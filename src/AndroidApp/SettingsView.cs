@@ -166,7 +166,7 @@ namespace Galratec.AndroidApp
             ParseUser.LogOut();
             FacebookHelper.ClearFacebookLogin();
             SpecCacheCleaner.ClearAll();
-            LocationClientHelper.ClearDataDisplaLocation();
+            LocationClientHelper.ClearDataDisplayLocation();
 
             Chunk1TestActivity.Show(this);
         }

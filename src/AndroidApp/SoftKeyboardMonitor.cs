@@ -32,7 +32,6 @@ namespace Galratec.AndroidApp
 		
 		void ViewTreeObserver_GlobalLayout (object sender, EventArgs e)
 		{
-			var senderTypename = sender.GetType().FullName;
 			var visibleFrame = new Rect ();
 			_layoutRoot.GetWindowVisibleDisplayFrame (visibleFrame);
 			// For example, a root 1920 tall with a visible frame of 1200 gives 720, which means

@@ -90,7 +90,7 @@ namespace Galratec.AndroidApp
             };
 
             var ui = auth.GetUI(activity);
-            activity.StartActivityForResult(ui, 1000);
+            activity.StartActivityForResult(ui, RequestCode.TwitterAuth);
 
             return tcs.Task;
         }

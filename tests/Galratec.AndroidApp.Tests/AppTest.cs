@@ -33,7 +33,7 @@ namespace Galratec.AndroidApp.Tests
 			SpecCacheCleaner.ClearAll();
 			VoteCache.Clear();
 			PostCache.Posts.Clear();
-			LocationClientHelper.ClearDataDisplaLocation();
+			LocationClientHelper.ClearDataDisplayLocation();
 			Phone.Start(typeof(Resource).Assembly);
 		}
 
