@@ -67,7 +67,7 @@ namespace Galratec.Core.Tests
 			var bobs = await SaveSpec("Bob's", minutesAgo: 40);
 			var answered = await SaveSpec("Answered by Ann", minutesAgo: 50);
 			var ann = await SignUp("ann");
-			var open = await SaveSpec("Open", minutesAgo: 30);
+			await SaveSpec("Open", minutesAgo: 30);
 			var closed = await SaveSpec("Closed", minutesAgo: 20);
 			closed.Status = StatusOptions.Closed;
 			await closed.SaveAsync();
