@@ -96,10 +96,10 @@ namespace Galratec.AndroidApp.Tests
 		[Fact]
 		public void MyRequestsAndMySpecsListTheUsersOwn()
 		{
-			var bob = SignUp("bob");
+			SignUp("bob");
 			var bobsRequest = SaveSpec("Bob's request");
 			SaveSpec("Bob's other request");
-			var ann = SignUp("ann");
+			SignUp("ann");
 			SaveSpec("Ann's request");
 			AnswerAndAccept(bobsRequest, "Ann's answer");
 			Start();
