@@ -152,7 +152,7 @@ namespace Parse
 		}
 
 		internal static ParseGeoPoint? GeoPointOf(JToken token) =>
-			token is JObject o && (string)o["__type"] == "GeoPoint" ? (ParseGeoPoint)DecodeValue(o) : (ParseGeoPoint?)null;
+			token is JObject o && (string)o["__type"] == "GeoPoint" ? (ParseGeoPoint)DecodeValue(o) : null;
 
 		internal static IComparable Sortable(JToken token)
 		{
