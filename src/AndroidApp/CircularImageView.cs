@@ -289,10 +289,9 @@ namespace Galratec.AndroidApp
                     if (imageBytes == null)
                     {
                         Uri imageUri = new Uri(this.postUser.Picture);
-                        // A new HttpClient is created, and disposed, for each attempt. A download
-                        // that still fails after MaxTries throws, is caught below and logged, and
-                        // the spinner stays.
-                        imageBytes = await TaskHelper.RunWithRetry(async () => { using (var client = new HttpClient()) return await client.GetByteArrayAsync(imageUri); }, MaxTries);
+                        // A download that still fails after MaxTries throws, is caught below and
+                        // logged, and the spinner stays.
+                        imageBytes = await TaskHelper.RunWithRetry(() => Global.HttpClient.GetByteArrayAsync(imageUri), MaxTries);
                     }
 
                     if (imageBytes != null)
@@ -354,7 +353,7 @@ namespace Galratec.AndroidApp
                     if (imageBytes == null)
                     {
                         Uri imageUri = new Uri(user.ProfilePictureUrl);
-                        imageBytes = await TaskHelper.RunWithRetry(async () => { using (var client = new HttpClient()) return await client.GetByteArrayAsync(imageUri); }, MaxTries);
+                        imageBytes = await TaskHelper.RunWithRetry(() => Global.HttpClient.GetByteArrayAsync(imageUri), MaxTries);
                     }
 
                     if (imageBytes != null)

@@ -9,7 +9,7 @@ namespace Galratec.AndroidApp
 	/// <summary>
 	/// The app's Application class: Android creates it before the first activity, and its OnCreate
 	/// sets up the view models and the backend once per run. It holds what the screens share: the
-	/// image cache of the lists, the analytics tracker and the wait dialog.
+	/// image cache of the lists, the picture download client, the analytics tracker and the wait dialog.
 	/// </summary>
 	[Application]
 	internal class Global : Application
@@ -21,6 +21,12 @@ namespace Galratec.AndroidApp
 		public SpecListCache SpecListCache { get; } = new SpecListCache ();
 
 		public Tracker GATracker { get; private set; }
+
+		/// <summary>
+		/// The one client of the app's picture downloads: a client is made to be reused, and it keeps
+		/// its connections for the next download.
+		/// </summary>
+		public static System.Net.Http.HttpClient HttpClient { get; } = new System.Net.Http.HttpClient ();
 
 		public override void OnCreate ()
 		{

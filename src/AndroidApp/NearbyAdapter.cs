@@ -448,7 +448,7 @@ namespace Galratec.AndroidApp
                         {
                             int numberOfTimesToRetry = 3;
                             imageByteArray = await TaskHelper.RunWithRetry(
-                                async () => { using (var client = new HttpClient()) return await client.GetByteArrayAsync(post.MediumImageUrl); },
+                                () => Global.HttpClient.GetByteArrayAsync(post.MediumImageUrl),
                                 numberOfTimesToRetry);
                         }
 

@@ -410,11 +410,9 @@ namespace Galratec.AndroidApp
 			}
 		}
 
-		private async Task<byte[]> DownloadPostImage ()
+		private Task<byte[]> DownloadPostImage ()
 		{
-			using (var httpClient = new System.Net.Http.HttpClient()) {
-				return await httpClient.GetByteArrayAsync(_post.ImageUrl);
-			}
+			return Global.HttpClient.GetByteArrayAsync(_post.ImageUrl);
 		}
 
 		/// <summary>

@@ -170,8 +170,8 @@ namespace Galratec.AndroidApp
                 }
                 else
                 {
-                    // Fetch is attempted with up to 3 tries; a new HttpClient is made, and disposed, per attempt.
-                    result = await TaskHelper.RunWithRetry(async () => { using (var client = new HttpClient()) return await client.GetByteArrayAsync(imageUrl); }, 3);
+                    // Fetch is attempted with up to 3 tries.
+                    result = await TaskHelper.RunWithRetry(() => Global.HttpClient.GetByteArrayAsync(imageUrl), 3);
                 }
 
                 if (result != null)

@@ -585,12 +585,9 @@ namespace Galratec.AndroidApp
             {
                 // Populate the submittal image
                 Uri imageUri = this.GetSubmittalImageUri(submittal);
-                using (var httpClient = new System.Net.Http.HttpClient())
-                {
-                    Task<byte[]> picData = httpClient.GetByteArrayAsync(imageUri);
-                    byte[] imageBytes = await picData;
-                    vc.imageByteArray = imageBytes;
-                }
+                Task<byte[]> picData = Global.HttpClient.GetByteArrayAsync(imageUri);
+                byte[] imageBytes = await picData;
+                vc.imageByteArray = imageBytes;
 
                 // Shown at once if the row still shows this spec.
                 if (vh.imageSubmittal.Tag == vc)

@@ -1,5 +1,4 @@
 using System;
-using System.Net.Http;
 using Android.App;
 using Android.Graphics;
 using Android.OS;
@@ -33,7 +32,7 @@ namespace Galratec.AndroidApp
 				FindViewById<TextView> (Resource.Id.textSubmittalNotes).Text = submittal.Notes;
 
 				var picture = submittal.MediumImage ?? submittal.Image;
-				var imageBytes = await new HttpClient ().GetByteArrayAsync (picture.Url);
+				var imageBytes = await Global.HttpClient.GetByteArrayAsync (picture.Url);
 				var image = await BitmapFactory.DecodeByteArrayAsync (imageBytes, 0, imageBytes.Length);
 				FindViewById<ImageView> (Resource.Id.imageSubmittal).SetImageBitmap (image);
 			} catch (Exception ex) {
